@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using System.Collections.Generic;
+
+[Serializable]
+public class EpisodeOneSceneTwoLoader : MonoBehaviour
+{
+	public AsyncOperation async;
+	public virtual IEnumerator Start()
+	{
+		// Activation is allowed from the start, so the scene switches as soon as loading finishes.
+		async = Application.LoadLevelAsync("ep1-02");
+		async.allowSceneActivation = true;
+		yield return async;
+	}
+	public virtual void Update()
+	{
+	}
+	/// <summary>
+	/// Nothing happens here, because activation is never held back.
+	/// </summary>
+	public virtual void next()
+	{
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Music object kept across scenes until its static flag is cleared.
+/// </summary>
+public class MusicKeeperThree : MonoBehaviour {
+	
+	static public bool music;
+	
+	// Use this for initialization
+	void Start () {
+		// Set in Start; MusicKeeperFour clears it later to drop this music.
+		music = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnGUI () {
+		
+		if (music){
+			DontDestroyOnLoad(gameObject);
+			
+		} else 
+			Destroy(gameObject);
+	}
+}

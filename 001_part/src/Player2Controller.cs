@@ -1,0 +1,134 @@
+using System;
+
+
+/// <summary>
+/// Keeps the character picked through effectChoice, moves player two's two health bars when player
+/// two scores, and publishes their x positions for the projectile scripts.
+/// </summary>
+[Serializable]
+public class Player2Controller : UnityEngine.MonoBehaviour {
+    public static int effectChoice;
+    public UnityEngine.GameObject JoCharacter;
+    public UnityEngine.GameObject TeCharacter;
+    public UnityEngine.GameObject TiCharacter;
+    int mp;
+    int mp2;
+    public UnityEngine.GameObject HpOne;
+    public UnityEngine.GameObject HpTwo;
+    public static int p2miss;
+    public static int GetCount;
+    public static float Hp1PositionX;
+    public static float Hp2PositionX;
+    UnityEngine.GameObject coby;
+    /// <summary>
+    /// Awake runs before any Start, so the unused characters are destroyed before the first frame;
+    /// effectChoice has to be set beforehand.
+    /// </summary>
+    public virtual void Awake (){
+        if ((Player2Controller.effectChoice == 1)) {
+            UnityEngine.Object.Destroy(this.TiCharacter);
+            UnityEngine.Object.Destroy(this.TeCharacter);
+            // mp scales the damage per goal: choice 1 gives 2 (0.30 units), choice 2 gives 3
+            // (0.45) and choice 3 gives 1 (0.15). With any other choice mp stays 0 and the bars
+            // never move.
+            this.mp = 2;
+        }
+        if ((Player2Controller.effectChoice == 2)) {
+            UnityEngine.Object.Destroy(this.JoCharacter);
+            UnityEngine.Object.Destroy(this.TeCharacter);
+            this.mp = 3;
+        }
+        if ((Player2Controller.effectChoice == 3)) {
+            UnityEngine.Object.Destroy(this.JoCharacter);
+            UnityEngine.Object.Destroy(this.TiCharacter);
+            this.mp = 1;
+        }
+    }
+
+    public virtual void Start (){
+        this.mp2 = 0;
+        Player2Controller.p2miss = 0;
+        Player2Controller.GetCount = 0;
+    }
+
+    public virtual void Update (){
+        // Copied every frame, before any move, so readers see the previous frame's value on the
+        // frame a goal lands.
+        Player2Controller.Hp1PositionX = this.HpOne.transform.position.x;
+        Player2Controller.Hp2PositionX = this.HpTwo.transform.position.x;
+        if ((battlemain.LastGoalPlayer == 2)) {
+            // mp2 chooses the bar: 0 drains HpOne and 1 drains HpTwo.
+            if ((this.mp2 == 0)) {
+                UnityEngine.Vector3 temp_Vector3_Set = new UnityEngine.Vector3(this.HpOne.transform.position.x - (0.15f * this.mp), this.HpOne.transform.position.y, this.HpOne.transform.position.z);
+                UnityEngine.Transform temp_Transform_Set = this.HpOne.transform;
+                temp_Transform_Set.position = temp_Vector3_Set;
+                // Clearing the flag makes each goal count once.
+                battlemain.LastGoalPlayer = 0;
+                // When HpOne reaches 3.15 or less it is set to 3.1 and the damage moves over to
+                // HpTwo.
+                if (!(this.HpOne.transform.position.x > 3.15f)) {
+                    UnityEngine.Vector3 temp_Vector3_Set2 = new UnityEngine.Vector3(3.1f, this.HpOne.transform.position.y, this.HpOne.transform.position.z);
+                    UnityEngine.Transform temp_Transform_Set2 = this.HpOne.transform;
+                    temp_Transform_Set2.position = temp_Vector3_Set2;
+                    this.mp2 = 1;
+                }
+            } else {
+                UnityEngine.Vector3 temp_Vector3_Set3 = new UnityEngine.Vector3(this.HpTwo.transform.position.x - (0.15f * this.mp), this.HpTwo.transform.position.y, this.HpTwo.transform.position.z);
+                UnityEngine.Transform temp_Transform_Set3 = this.HpTwo.transform;
+                temp_Transform_Set3.position = temp_Vector3_Set3;
+                battlemain.LastGoalPlayer = 0;
+                // When HpTwo also reaches 3.15 or less, the round ends: the hit is flagged, both
+                // bars go back to x=4 and HpOne takes damage again.
+                if (!(this.HpTwo.transform.position.x > 3.15f)) {
+                    battlemain.playerhit = 2;
+                    this.mp2 = 0;
+                    UnityEngine.Vector3 temp_Vector3_Set4 = new UnityEngine.Vector3(4, this.HpOne.transform.position.y, this.HpOne.transform.position.z);
+                    UnityEngine.Transform temp_Transform_Set4 = this.HpOne.transform;
+                    temp_Transform_Set4.position = temp_Vector3_Set4;
+                    UnityEngine.Vector3 temp_Vector3_Set5 = new UnityEngine.Vector3(4, this.HpTwo.transform.position.y, this.HpTwo.transform.position.z);
+                    UnityEngine.Transform temp_Transform_Set5 = this.HpTwo.transform;
+                    temp_Transform_Set5.position = temp_Vector3_Set5;
+                }
+            }
+        }
+    }
+
+    public virtual void Main (){}
+}
+
+
+/// <summary>
+/// Player two's Jo effects, driven by Player2Controller's published bar positions.
+/// </summary>
+[Serializable]
+public class Player2JoProjectiles : UnityEngine.MonoBehaviour {
+    public UnityEngine.GameObject jofire;
+    public UnityEngine.GameObject joray;
+    public UnityEngine.GameObject johit;
+    public UnityEngine.GameObject HpOne;
+    public UnityEngine.GameObject HpTwo;
+    UnityEngine.GameObject coby;
+    public virtual void Start (){
+    }
+
+    public virtual void Update (){
+        // Because the bar stays at 3.1, this is true on every frame, so a new fire clone spawns
+        // every frame.
+        if (!(Player2Controller.Hp1PositionX > 3.15f)) {
+            this.coby = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.jofire, new UnityEngine.Vector3(3.15f, -1.22f, 0), new UnityEngine.Quaternion(((float)(0)), ((float)(0)), ((float)(0)), ((float)(0))))));
+        }
+        if (!(Player2Controller.Hp2PositionX > 3.6f)) {
+            this.coby = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.joray, new UnityEngine.Vector3(3.15f, -1.22f, 0), new UnityEngine.Quaternion(((float)(0)), ((float)(0)), ((float)(0)), ((float)(0))))));
+        }
+        // The destroy threshold is lower than the ray threshold of 3.6, so the ray spawns first.
+        if (!(Player2Controller.Hp2PositionX > 3.15f)) {
+            UnityEngine.Object.Destroy(this.jofire);
+            UnityEngine.Object.Destroy(this.joray);
+        }
+        if ((battlemain.playerhit == 2)) {
+            ((UnityEngine.Animator)(UnityEngine.Object)this.johit.GetComponent(typeof(UnityEngine.Animator))).SetBool("hit", true);
+        }
+    }
+
+    public virtual void Main (){}
+}

@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PlayerOneTiAttackFx : MonoBehaviour
+{
+    public GameObject tifire;
+
+    public GameObject tiray;
+
+    public GameObject tihit;
+
+    public GameObject hp1;
+    public GameObject hp2;
+
+    private GameObject coby;
+
+    public virtual void Start()
+    {
+    }
+
+    /// <summary>
+    /// Checks every frame, so an effect is spawned each frame while the gauge stays past its
+    /// threshold.
+    /// </summary>
+    public virtual void Update()
+    {
+        if (PlayerOneBattle.PlayerOneHpX >= -3)
+        {
+            // Spawn point differs from the other character's effects.
+            coby =(GameObject) UnityEngine.Object.Instantiate(tifire,new Vector3(-2.96f,-1.3f,0),new Quaternion(0,0,0,0));
+        }
+        if (PlayerOneBattle.PlayerTwoHpX >= -3.55f)
+        {
+            coby =(GameObject) UnityEngine.Object.Instantiate(tiray,new Vector3(-2.96f,-1.3f,0),new Quaternion(0,0,0,0));
+        }
+        // Destroys the prefab fields, not the copies held in coby.
+        if (PlayerOneBattle.PlayerTwoHpX >= -3.15f)
+        {
+            UnityEngine.Object.Destroy(tifire);
+            UnityEngine.Object.Destroy(tiray);
+        }
+        
+        
+        // Plays the hit animation when the second gauge fills.
+        if (battlemain.playerhit == 1)
+        {
+            ((Animator)tihit.GetComponent(typeof(Animator))).SetBool("hit", true);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class TalkTrigger4 : MonoBehaviour
+{
+    public Animator talk;
+    public Animator press;
+    public TalkTrigger4()
+    {
+    }
+    public virtual void Start()
+    {
+    }
+    public virtual void Update()
+    {
+    }
+    public virtual void p1reset()
+    {
+        this.talk.SetBool("p1", false);
+    }
+    public virtual void p2reset()
+    {
+        this.talk.SetBool("p2", false);
+    }
+    public virtual void talkstart()
+    {
+        this.press.SetBool("pressin", true);
+        ep1talk4.DialogueStep = 1;
+    }
+}

@@ -1,0 +1,66 @@
+using UnityEngine;
+
+/// <summary>
+/// Answer button that sets the next scene to 1 and spawns the transition board once.
+/// </summary>
+public class answer1 : MonoBehaviour {
+	
+	public GUIText answer;
+	public GameObject normal;
+	public GameObject press;
+	public GameObject nextboard;
+	
+	private bool myboard;
+	
+	private GameObject coby;
+	// Use this for initialization
+	void Start () {
+		answer.text="那…麻煩您解說！";
+		myboard=false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Press visuals follow the held left button while the "ball" collider overlaps; release
+	/// triggers the choice.
+	/// </summary>
+	void OnTriggerStay(Collider other)
+	{
+		if (other.tag=="ball")
+		{
+			if (Input.GetMouseButton(0))
+			{
+				press.renderer.enabled=true;
+				normal.renderer.enabled=false;
+			}
+			if (Input.GetMouseButtonUp(0))
+			{
+				// Guards against spawning a second board on later releases, since the flag is
+				// never cleared.
+				if (!myboard) {
+					// Must be set before the board is spawned so LoadNextScene reads 1
+					// ("toteach").
+					ep0nextsence.nextsence=1;
+				
+					coby = (GameObject)Instantiate (nextboard, new Vector3 (0,0,0), new Quaternion(0,0,0,0));
+					myboard=true;
+				} 
+			}
+		}
+	}
+	void OnTriggerExit(Collider other)
+	{
+		if (Input.GetMouseButton(0))
+		{
+			if (other.tag=="ball")
+			{
+				press.renderer.enabled=false;
+				normal.renderer.enabled=true;
+			}
+		}
+	}
+}

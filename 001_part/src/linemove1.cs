@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class linemove1 : MonoBehaviour
+{
+    private float alpha = 50f;
+
+    public float Scale01; // 這個是全域變數
+
+    public float posy;
+    public float StartZ;
+
+    /// <summary>
+    /// Same as linemove except growth starts at depth 15.
+    /// </summary>
+    public virtual void Start()
+    {
+        var pos = transform.position;
+        pos.x = -0.3f;
+        pos.y = posy;
+        pos.z = StartZ;
+        transform.position = pos;
+        transform.localScale = new Vector3(1,1,1);
+    }
+    public virtual void Update()
+    {
+        var pos = transform.position;
+        // Moves down 5.5 and in 5 units per second on both axes.
+        pos.y = transform.position.y -5.5f*Time.deltaTime;
+        transform.position = pos;
+        pos = transform.position;
+        pos.z = transform.position.z -5*Time.deltaTime;
+        transform.position = pos;
+        // From StartZ 40, growth begins after 5 seconds.
+        if (transform.position.z <= 15)
+        {
+            transform.localScale = transform.localScale + new Vector3(Scale01 *Time.deltaTime
+            ,Scale01 *Time.deltaTime,1);
+        }
+        // Removed at depth -5.
+        if (transform.position.z <= -5)
+        {
+            UnityEngine.Object.Destroy(gameObject);
+        }
+    }
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using System.Collections.Generic;
+
+[Serializable]
+public class logotomain : MonoBehaviour
+{
+	public AsyncOperation async;
+	public virtual IEnumerator Start()
+	{
+		// Activation is held, so the menu scene stays hidden until next() lets it switch.
+		async = Application.LoadLevelAsync("newmenu");
+		async.allowSceneActivation = false;
+		yield return async;
+	}
+	public virtual void Update()
+	{
+	}
+	public virtual void next()
+	{
+		// Call this only after Start has run, because async is still null before that.
+		async.allowSceneActivation = true;
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,108 @@
+using UnityEngine;
+
+public class longpoint6 : MonoBehaviour
+{
+    public GameObject miss;
+    public GameObject bad;
+    public GameObject good;
+    public GameObject prefect;
+
+    public GameObject fire;
+    GameObject coby;
+    GameObject coby1;
+
+    float nt;
+    float mytimescale;
+
+    bool check;
+
+    public virtual void Start()
+    {
+        mytimescale = 0;
+        check = true;
+    }
+
+    public virtual void Update()
+    {
+        // Held time in seconds: frame time is added only while mytimescale is 1, between press and
+        // release.
+        nt = (nt + (mytimescale * Time.deltaTime));
+    }
+
+    public virtual void OnGUI()
+    {
+    }
+
+    public virtual void OnTriggerStay(Collider other)
+    {
+        if ((other.tag == "ball"))
+        {
+            // 누름
+            if (Input.GetMouseButton(0))
+            {
+                // 롱노트 입력중
+                mytimescale = 1;
+
+                // check keeps the fire effect to a single spawn for the whole hold.
+                if (check == true)
+                {
+                    coby1 = (GameObject)GameObject.Instantiate(fire, new Vector3((-4), -0.6f, 0), (new Quaternion(0, 0, 0, 0)));
+                    check = false;
+                }
+            }
+            else
+            {
+                mytimescale = 0;
+                GameObject.Destroy(coby1);
+
+                // 입력중 안누름
+                this.destroy();
+            }
+        }
+    }
+
+    public virtual void destroy()
+    {
+        // The collider is turned off before grading so later trigger frames cannot grade this note
+        // twice.
+        gameObject.collider.enabled = false;
+        GameObject.Destroy(coby1);
+        // One branch runs because the ranges are disjoint: 0.8 and up perfect, 0.65 to 0.8 good,
+        // 0.5 to 0.65 bad, below 0.5 miss. A 0.4 s hold is a miss: area6 −1, combo 0, lmiss +1.
+        if ((!(nt < 0.8f)))
+        {
+            (storymain00.area6) += 2;
+            (lcombo.gy)++;
+            (storymain00.lhit)++;
+            coby = (GameObject)GameObject.Instantiate(prefect, new Vector3((-4), -0.6f, 0), (new Quaternion(0, 0, 0, 0)));
+            GameObject.Destroy(gameObject);
+        }
+
+        if (((!(nt < 0.65f)) && (nt < 0.8f)))
+        {
+            (storymain00.area6) += 2;
+            (lcombo.gy)++;
+            (storymain00.lhit)++;
+            coby = (GameObject)GameObject.Instantiate(good, new Vector3((-4), -0.6f, 0), (new Quaternion(0, 0, 0, 0)));
+            GameObject.Destroy(gameObject);
+        }
+
+        if (((!(nt < 0.5f)) && (nt < 0.65f)))
+        {
+            (storymain00.area6)++;
+            (lcombo.gy) = 0;
+            (storymain00.lhit)++;
+            coby = (GameObject)GameObject.Instantiate(bad, new Vector3((-4), -0.6f, 0), (new Quaternion(0, 0, 0, 0)));
+            GameObject.Destroy(gameObject);
+        }
+
+        if ((nt < 0.5f))
+        {
+            (storymain00.area6)--;
+            (lcombo.gy) = 0;
+            (storymain00.lmiss)++;
+            coby = (GameObject)GameObject.Instantiate(miss, new Vector3((-4), -0.6f, 0), (new Quaternion(0, 0, 0, 0)));
+            GameObject.Destroy(gameObject);
+        }
+    }
+}
