@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Both methods are empty, so this component does nothing each frame.
+/// Start and Update are empty; its other part (002_part) removes the object when a "ball" enters.
 /// </summary>
-public class destroyline : MonoBehaviour
+public partial class destroyline : MonoBehaviour
 {
 
 	// Use this for initialization

@@ -3,16 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Removes its own object when a collider tagged "ball" enters its trigger.
 /// </summary>
-public class destroyline : MonoBehaviour {
-	// Use this for initialization
-	void Start () {
-	
-	}
-	
-	// Update is called once per frame
-	void Update () {
-	
-	}
+public partial class destroyline : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		if (other.tag == "ball")
