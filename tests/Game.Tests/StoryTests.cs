@@ -221,4 +221,250 @@ public class StoryTests : Scene
 		Assert.Equal(1, Count("instantiate board(Clone) at (0.00, 0.00, 0.00)"));
 		Assert.True(Said("button audio play"));
 	}
+
+	/// <summary>The pointer's ball of the dialogue scenes: teachmain moves it and turns its collider on while held.</summary>
+	static void PointerBall()
+	{
+		Screen();
+		With<teachmain>(Obj("pointer")).GetComponent<teachmain>().ball = Obj("ball", 0, 7, tag: "ball", size: 0.3f);
+	}
+
+	static void Press(float x, float y) { Input.SetMouse(Pointer(x, y), true); Engine.Step(); }
+	static void Release() { Input.SetButton(false); Engine.Step(); }
+	/// <summary>A tap held for two frames: a ball's trigger takes one frame after it moves.</summary>
+	static void Tap(float x, float y) { Press(x, y); Press(x, y); Release(); }
+
+	static GameObject Choice<A, B>(out GameObject normal) where A : Component where B : Component
+	{
+		var menu = Obj("answers");
+		normal = With<Renderer>(Obj("normal"));
+		foreach (var b in new[] { Obj("answerA", -3, size: 1, trigger: true), Obj("answerB", 3, size: 1, trigger: true) })
+		{
+			b.transform.parent = menu.transform;
+			var s = b.name == "answerA" ? b.AddComponent<A>() : (Component)b.AddComponent<B>();
+			s.GetType().GetField("answer").SetValue(s, With<GUIText>(Obj(b.name + "label")).guiText);
+			foreach (var f in new[] { "normal", "press", "chose" })
+				s.GetType().GetField(f).SetValue(s, f == "chose" ? menu : f == "normal" ? normal : With<Renderer>(Obj(b.name + f)));
+		}
+		menu.SetActive(false);
+		return menu;
+	}
+
+	ep0talkclear Clear()
+	{
+		PointerBall();
+		Talk(out ep0talkclear clear);
+		clear.Expression = Anim(Obj("face")); clear.test = Anim(Obj("test"));
+		clear.talk = Anim(Obj("talk")); clear.sence = Anim(Obj("sence"));
+		clear.CgPanel = Obj("cg"); clear.CgPanel.SetActive(false);
+		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep0skip1>();
+		Engine.Step();
+		return clear;
+	}
+
+	[Fact]
+	public void Clear_dialogue_runs_to_its_cg_and_load_and_its_skip_jumps_to_the_cg()
+	{
+		var clear = Clear();
+		for (int line = 2; line <= 6; line++) Tap(0, 5);
+		Assert.True(clear.Expression.GetBool("happy") && !clear.CgPanel.activeSelf);
+		Tap(0, 5);
+		Assert.True(clear.CgPanel.activeSelf);
+		Tap(0, 5);
+		Assert.True(Loaded("menutostory"));
+
+		Engine.Reset();
+		clear = Clear();
+		Press(6, -4);
+		Press(6, -4);
+		Assert.Equal(7, ep0talkclear.LineIndex);
+		Assert.True(clear.CgPanel.activeSelf && Said("skip audio play"));
+	}
+
+	ep0talkfail Fail(out GameObject normal)
+	{
+		PointerBall();
+		Talk(out ep0talkfail fail);
+		fail.Expression = Anim(Obj("face")); fail.test = Anim(Obj("test"));
+		fail.talk = Anim(Obj("talk")); fail.sence = Anim(Obj("sence"));
+		fail.fail = With<AudioSource>(Obj("fail")); fail.same = With<AudioSource>(Obj("same"));
+		fail.answer = Choice<answer3, answer4>(out normal);
+		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep0skip2>();
+		Engine.Step();
+		return fail;
+	}
+
+	[Fact]
+	public void Fail_dialogue_waits_at_its_answers_and_each_answer_leads_to_its_load()
+	{
+		var fail = Fail(out var normal);
+		Tap(0, 5);
+		Assert.True(Said("fail audio play") && Said("same audio stop"));
+		Tap(0, 5);
+		Assert.True(fail.answer.activeSelf);
+		Tap(0, 5);
+		Assert.Equal(3, ep0talkfail.LineIndex);
+		Press(-3, 0);
+		Press(-3, 0);
+		Press(-3, 0);
+		Assert.False(normal.renderer.enabled);
+		Release();
+		Assert.True(fail.Expression.GetBool("sad") && !fail.answer.activeSelf);
+		Assert.False(Loaded("backmenu"));
+		Tap(0, 5);
+		Assert.True(Loaded("backmenu"));
+
+		Engine.Reset();
+		fail = Fail(out _);
+		Press(6, -4);
+		Press(6, -4);
+		Release();
+		Assert.True(fail.answer.activeSelf && Said("skip audio play"));
+		Tap(3, 0);
+		Assert.True(fail.Expression.GetBool("flighty") && !Loaded("loading"));
+		Tap(0, 5);
+		Assert.True(Loaded("loading"));
+	}
+
+	ep1talk8 Talk8(out TalkTrigger8 trigger)
+	{
+		PointerBall();
+		Talk(out ep1talk8 talk);
+		talk.AyaAnimator = Anim(Obj("aya")); talk.TelerAnimator = Anim(Obj("teler")); talk.chaos = Anim(Obj("chaos"));
+		talk.talk = Anim(Obj("talk"));
+		talk.name1 = With<Renderer>(Obj("name1")); talk.name2 = With<Renderer>(Obj("name2"));
+		talk.answer = Choice<ep1answer1, ep1answer2>(out _);
+		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep1skip1>().chose = talk.answer;
+		trigger = Obj("trigger").AddComponent<TalkTrigger8>();
+		trigger.talk = talk.talk; trigger.press = Anim(Obj("press"));
+		Engine.Step();
+		Engine.Call(trigger.gameObject, "talkstart");
+		Engine.Step();
+		return talk;
+	}
+
+	[Fact]
+	public void Episode_one_choice_dialogue_waits_at_four_and_seven_and_branches_on_its_answers()
+	{
+		var talk = Talk8(out var trigger);
+		Assert.True(trigger.press.GetBool("pressin") && talk.talk.GetBool("p2"));
+		Tap(0, 5);
+		Tap(0, 5);
+		Assert.True(talk.name2.renderer.enabled && !talk.name1.renderer.enabled);
+		Tap(0, 5);
+		Tap(0, 5);
+		Assert.Equal(4, ep1talk8.DialogueStep);
+		Assert.True(talk.answer.activeSelf);
+		Tap(-3, 0);
+		Assert.True(talk.AyaAnimator.GetBool("hot") && !talk.answer.activeSelf);
+		Tap(0, 5);
+		Tap(0, 5);
+		Assert.Equal(7, ep1talk8.DialogueStep);
+
+		Engine.Reset();
+		talk = Talk8(out _);
+		Tap(6, -4);
+		Assert.True(talk.answer.activeSelf);
+		Tap(3, 0);
+		Assert.True(talk.chaos.GetBool("?"));
+		Tap(0, 5);
+		Assert.False(Loaded("backmenu"));
+		Tap(0, 5);
+		Assert.True(Loaded("backmenu"));
+	}
+
+	[Fact]
+	public void Episode_one_clear_dialogue_runs_through_its_portraits_and_its_skip_jumps_to_the_cg()
+	{
+		PointerBall();
+		Talk(out ep1talk6 talk);
+		talk.Portrait1 = Anim(Obj("p1")).gameObject; talk.Portrait2 = Anim(Obj("p2")).gameObject; talk.Portrait3 = Obj("p3");
+		talk.chaos = Anim(Obj("chaos")).gameObject;
+		talk.name1 = With<Renderer>(Obj("name1")); talk.name2 = With<Renderer>(Obj("name2"));
+		talk.CgObject = Obj("cg"); talk.talk = Anim(Obj("talk"));
+		foreach (var o in new[] { talk.Portrait1, talk.Portrait2, talk.Portrait3, talk.CgObject }) o.SetActive(false);
+		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep1skip2>();
+		var trigger = Obj("trigger").AddComponent<TalkTrigger6>();
+		trigger.talk = talk.talk; trigger.press = Anim(Obj("press"));
+		Engine.Step();
+		Engine.Call(trigger.gameObject, "talkstart");
+		Engine.Step();
+		Tap(0, 5);
+		Tap(0, 5);
+		Assert.True(talk.Portrait1.activeSelf && talk.name2.renderer.enabled && Anim(talk.chaos).GetBool("out"));
+		Tap(0, 5);
+		Assert.True(talk.Portrait2.activeSelf && !talk.chaos.activeSelf);
+		Tap(0, 5);
+		Assert.True(talk.Portrait3.activeSelf && !talk.Portrait1.activeSelf);
+		Press(6, -4);
+		Press(6, -4);
+		Assert.True(talk.CgObject.activeSelf && !talk.Portrait2.activeSelf && Said("skip audio play"));
+		Release();
+		Assert.False(Loaded("toep1-clear2"));
+		Tap(0, 5);
+		Assert.True(Loaded("toep1-clear2"));
+	}
+
+	[Fact]
+	public void Episode_one_late_dialogue_runs_its_seventeen_lines_and_its_skip_jumps_to_the_end()
+	{
+		PointerBall();
+		Talk(out ep1talk7 talk);
+		talk.AyaAnimator = Anim(Obj("aya")); talk.TelerAnimator = Anim(Obj("teler"));
+		talk.black = Obj("black"); talk.board = Obj("board"); talk.CgObject = Obj("cg"); talk.talk = Anim(Obj("talk"));
+		talk.black.SetActive(false); talk.board.SetActive(false);
+		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep1skip3>();
+		Engine.Step();
+		for (int line = 2; line <= 13; line++) Tap(0, 5);
+		Assert.True(talk.black.activeSelf && talk.AyaAnimator.GetBool("shy"));
+		for (int line = 14; line <= 16; line++) Tap(0, 5);
+		Assert.True(talk.board.activeSelf && !Loaded("menutostory"));
+		Tap(0, 5);
+		Assert.True(Loaded("menutostory"));
+
+		Engine.Reset();
+		PointerBall();
+		Talk(out talk);
+		talk.talk = Anim(Obj("talk"));
+		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep1skip3>();
+		Engine.Step();
+		Press(6, -4);
+		Press(6, -4);
+		Assert.True(Loaded("menutostory"));
+	}
+
+	[Fact]
+	public void Episode_one_name_and_suspect_events()
+	{
+		var game = Obj("name").AddComponent<ep1gamename>();
+		game.tename = With<GUIText>(Obj("tename")).guiText;
+		var rest = Obj("suspect").AddComponent<supectrest>();
+		rest.TalkAnimator = Anim(Obj("talk"));
+		rest.TalkAnimator.SetBool("talk", true);
+		Engine.Step();
+		Engine.Call(game.gameObject, "changename");
+		Engine.Call(rest.gameObject, "ResetTalk");
+		Assert.NotEqual("", game.tename.text);
+		Assert.False(rest.TalkAnimator.GetBool("talk"));
+	}
+
+	[Fact]
+	public void Episode_one_triggers_start_their_dialogues()
+	{
+		var o = Obj("triggers");
+		var start = o.AddComponent<talkep1>();
+		start.talk = Anim(Obj("talk")); start.press = Anim(Obj("press"));
+		foreach (var t in new Component[] { o.AddComponent<TalkTrigger2>(), o.AddComponent<TalkTrigger3>(), o.AddComponent<TalkTrigger4>() })
+			t.GetType().GetField("press").SetValue(t, start.press);
+		ep1talk1.DialogueStep = ep1talk2.DialogueStep = ep1talk3.DialogueStep = ep1talk4.DialogueStep = 0;
+		Engine.Step();
+		Engine.Call(o, "talkstart");
+		Assert.True(start.press.GetBool("pressin"));
+		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { ep1talk1.DialogueStep, ep1talk2.DialogueStep, ep1talk3.DialogueStep, ep1talk4.DialogueStep });
+		With<ep1change>(o);
+		ep1talk1.TextActive = false;
+		Engine.Call(o, "AdvanceDialogue");
+		Assert.Equal(6, ep1talk1.DialogueStep);
+		Assert.True(ep1talk1.TextActive);
+	}
 }
