@@ -27,7 +27,7 @@ public class bonus : MonoBehaviour
     {
         // Setting many to 0 inside the loop ends it after one pass, so only one pickup spawns even
         // when many is 2.
-        for (int i = this.many; 0 < i; i--)
+        for (int i = this.many; 0 < this.many; i--)
         {
             // The range 1..5 covers b1 to b5. The float x range includes both ends, -1 to 2.6; the
             // int y range gives -2 to 1.

@@ -41,4 +41,26 @@ public abstract class Scene
 	protected static int Count(string text) { return Engine.Lines.Count(l => l.EndsWith("] " + text)); }
 	protected static bool Loaded(string level) { return Said("load level " + level); }
 	protected static Animator Anim(GameObject o) { return o.GetComponent<Animator>() ?? o.AddComponent<Animator>(); }
+
+	/// <summary>One click: the button pressed for a frame, then released for a frame.</summary>
+	protected static void Click()
+	{
+		Input.SetButton(true);
+		Engine.Step();
+		Input.SetButton(false);
+		Engine.Step();
+	}
+
+	/// <summary>The pointer's ball of the dialogue and tutorial scenes: teachmain moves it and turns its collider on while held.</summary>
+	protected static void PointerBall()
+	{
+		Screen();
+		With<teachmain>(Obj("pointer")).GetComponent<teachmain>().ball = Obj("ball", 0, 7, tag: "ball", size: 0.3f);
+	}
+
+	protected static void Press(float x, float y) { Input.SetMouse(Pointer(x, y), true); Engine.Step(); }
+	protected static void Release() { Input.SetButton(false); Engine.Step(); }
+	/// <summary>A tap held for two frames: a ball's trigger takes one frame after it moves.</summary>
+	protected static void Tap(float x, float y) { Press(x, y); Press(x, y); Release(); }
+
 }

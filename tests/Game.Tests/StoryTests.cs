@@ -3,15 +3,6 @@ using Xunit;
 
 public class StoryTests : Scene
 {
-	/// <summary>One click: the button pressed for a frame, then released for a frame.</summary>
-	static void Click()
-	{
-		Input.SetButton(true);
-		Engine.Step();
-		Input.SetButton(false);
-		Engine.Step();
-	}
-
 	static GameObject Talk<T>(out T talk) where T : Component
 	{
 		var o = With<GUIText>(Obj("dialogue"));
@@ -221,18 +212,6 @@ public class StoryTests : Scene
 		Assert.Equal(1, Count("instantiate board(Clone) at (0.00, 0.00, 0.00)"));
 		Assert.True(Said("button audio play"));
 	}
-
-	/// <summary>The pointer's ball of the dialogue scenes: teachmain moves it and turns its collider on while held.</summary>
-	static void PointerBall()
-	{
-		Screen();
-		With<teachmain>(Obj("pointer")).GetComponent<teachmain>().ball = Obj("ball", 0, 7, tag: "ball", size: 0.3f);
-	}
-
-	static void Press(float x, float y) { Input.SetMouse(Pointer(x, y), true); Engine.Step(); }
-	static void Release() { Input.SetButton(false); Engine.Step(); }
-	/// <summary>A tap held for two frames: a ball's trigger takes one frame after it moves.</summary>
-	static void Tap(float x, float y) { Press(x, y); Press(x, y); Release(); }
 
 	static GameObject Choice<A, B>(out GameObject normal) where A : Component where B : Component
 	{
