@@ -41,22 +41,22 @@ public class battle1result : MonoBehaviour {
     public virtual void  result (){
         // The leading space turns the int into a string through concatenation; result() only
         // snapshots, so it must run after the counters are final.
-        RightPrefectText.text = " " + battlemain00.rprefect;
-        LeftPrefectText.text = " " + battlemain00.lprefect;
-        RightGoodText.text = " " + battlemain00.rgood;
-        LeftGoodText.text = " " + battlemain00.lgood;
-        RightBadText.text = " " + battlemain00.rbad;
-        LeftBadText.text = " " + battlemain00.lbad;
-        RightMissText.text = " " + battlemain00.rmiss;
-        LeftMissText.text = " " + battlemain00.lmiss;
+        RightPrefectText.text = " " + battlemain02.rprefect;
+        LeftPrefectText.text = " " + battlemain02.lprefect;
+        RightGoodText.text = " " + battlemain02.rgood;
+        LeftGoodText.text = " " + battlemain02.lgood;
+        RightBadText.text = " " + battlemain02.rbad;
+        LeftBadText.text = " " + battlemain02.lbad;
+        RightMissText.text = " " + battlemain02.rmiss;
+        LeftMissText.text = " " + battlemain02.lmiss;
 
     }
 
     public virtual void  ShowWinEffect (){
 
-        // Only FirstHpScale above 1 spawns the right-side effect; a value of exactly 1 or lower
+        // Only HealthLeft above 1 spawns the right-side effect; a value of exactly 1 or lower
         // goes to the left side.
-        if(battlemain00.FirstHpScale >    1    ) {
+        if(battlemain02.HealthLeft >    1    ) {
 
             // new Quaternion(0,0,0,0) is not the identity rotation (0,0,0,1); its components are
             // all zero.

@@ -330,9 +330,8 @@ hp22scale  = HealthBarRightBack .transform.localScale;
 hp22scale .x = hp2x1;
 HealthBarRightBack .transform.localScale = hp22scale;
 
-// Play starts paused; something outside this class has to clear paused before the stop button can
-// open a menu.
-paused  = true;
+// Play starts unpaused, so the stop button can open a menu.
+paused  = false;
 end  = false;
 stoppress  = false;
 
@@ -447,7 +446,7 @@ if (area4 > 3)
 area4  = 0;
 HealthLeft  +=0.05f;
 HealthRight  -=0.05f;
-coby  = (GameObject ) Instantiate(lefthit ,new Vector3(0,4.22f,0),new Quaternion(0,0,0,0));
+coby  = (GameObject ) Instantiate(lefthit ,new Vector3(0,-4.22f,0),new Quaternion(0,0,0,0));
 }
 if (area4 < 0)area4  = 0;
 
