@@ -146,12 +146,12 @@ public class ScoreDisplay : MonoBehaviour
 	
 
 /// <summary>
-/// Remaining tens as 4 minus the count's tens, e.g. count 27 gives 4 - 2 = 2. Needs creatgten to
-/// have run first; a count of 50 or more floors to 0.
+/// Remaining tens, the tens of 43 minus the count, e.g. count 27 leaves 16, so 1. A count over 43
+/// floors to 0.
 /// </summary>
 public virtual 	void creatmten() {
-		p1mten=4-p1gten ;
-		p2mten=4-p2gten ;
+		p1mten=(43-PlayerOneBattle.GetCount)/10 ;
+		p2mten=(43-Player2Controller.GetCount)/10 ;
 
 if (p1mten<1){p1mten=0;}
 if (p2mten<1){p2mten=0;}	
@@ -184,15 +184,15 @@ if (p2mten==5){coby= Instantiate(Digit5, new Vector3(2, (-0.08f), 0), new Quater
 
 	
 	/// <summary>
-	/// Remaining ones so both rows add up to 43. Example: count 27 gives 43 - (2 + 2) * 10 - 7 = 6,
-	/// so the lower row reads 2 and 6, i.e. 26 = 43 - 27. Depends on creatgten, creatgone and
+	/// Remaining ones so both rows add up to 43. Example: count 27 gives 43 - (1 + 2) * 10 - 7 = 6,
+	/// so the lower row reads 1 and 6, i.e. 16 = 43 - 27. Depends on creatgten, creatgone and
 	/// creatmten having run, in that order.
 	/// </summary>
 	public virtual 	void creatmone() {
 p1mone=43-(p1mten+p1gten)*10-p1gone ;
 p2mone=43-(p2mten+p2gten)*10-p2gone ;
 
-				// A negative result, e.g. count 9 gives 43 - 40 - 9 = -6, is shown as 0.
+				// A negative result, from a count over 43, is shown as 0.
 				if (p1mone<1){p1mone=0;}
 				if (p2mone<1){p2mone=0;}
 		if (p1mone==0){coby= Instantiate(Digit0, new Vector3((-1.75f), (-0.08f), 0), new Quaternion(0,0,0,0));}//p1数字

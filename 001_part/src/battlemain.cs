@@ -145,6 +145,7 @@ public class battlemain : MonoBehaviour
 		nt = Time.realtimeSinceStartup;
 		bt = nt;
 		gameover = 0;
+		musictime1 = 0;
 		stop = 0;
 		timer = musictime;
 		linepoint = 0;
@@ -161,8 +162,8 @@ public class battlemain : MonoBehaviour
 			musictime1 = ((int)(musictime));
 			ltime = 1;
 		}
-		// playerhit 1 moves the life ball right by 0.25 per point of p1at, and 2 moves it left.
-		// For example, p1at 3 gives a shift of 0.75. Both directions use p1at.
+		// playerhit 1 moves the life ball right by 0.25 per point of p1at, and 2 moves it left by
+		// 0.25 per point of p2at. For example, p1at 3 gives a shift of 0.75.
 		if ((playerhit == 1))
 		{
 			float num = (lifeball.transform.position.x + (0.25f * p1at));
@@ -173,7 +174,7 @@ public class battlemain : MonoBehaviour
 		}
 		if ((playerhit == 2))
 		{
-			float num2 = (lifeball.transform.position.x - (0.25f * p1at));
+			float num2 = (lifeball.transform.position.x - (0.25f * p2at));
 			Vector3 vector7 = lifeball.transform.position;
 			vector7.x = num2;
 			lifeball.transform.position = vector7;

@@ -230,6 +230,7 @@ namespace UnityEngine
 		/// <summary>Copies the whole object with its children and components; references inside the copy point at the copies.</summary>
 		internal static Object Instantiate(Object original, Vector3 position)
 		{
+			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			var source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
 			var copy = Copy(source, null, map);
