@@ -68,11 +68,11 @@ public class touchpos : MonoBehaviour
 					if (hit1.collider.tag=="screen") {ball1.transform.position= hit1.point;
 						
 					}
-					// On the right side the line is only recorded, not destroyed.
+					// On the right side a touched line is destroyed too.
 					if (hit1.collider.tag=="line")
 						if (Input.GetTouch(i).phase== TouchPhase.Moved)
 					{LineTouchState=2;
-						
+						Destroy(hit1.transform.gameObject);
 						
 					}
 					
