@@ -1,12 +1,16 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class StoryTests : Scene
 {
+	/// <summary>A dialogue with its text, and an animator object for each of its Animator fields.</summary>
 	static GameObject Talk<T>(out T talk) where T : Component
 	{
 		var o = With<GUIText>(Obj("dialogue"));
 		talk = o.AddComponent<T>();
+		foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(Animator)))
+			f.SetValue(talk, Anim(Obj(f.Name)));
 		return o;
 	}
 
@@ -14,7 +18,6 @@ public class StoryTests : Scene
 	public void Opening_dialogue_shows_a_line_a_click_through_the_panels_to_its_load()
 	{
 		var o = Talk(out ep0talk0 talk);
-		talk.talk = Anim(Obj("talk"));
 		talk.CgPanel = Obj("cg1"); Anim(talk.CgPanel).gameObject.SetActive(false);
 		talk.CgPanelTwo = Obj("cg2"); Anim(talk.CgPanelTwo);
 		talk.CgPanelThree = Obj("cg3"); talk.CgPanelThree.SetActive(false);
@@ -46,7 +49,6 @@ public class StoryTests : Scene
 	public void Opening_dialogue_helpers_jump_show_and_reset()
 	{
 		Talk(out ep0talk0 talk).AddComponent<DialogueAdvance>();
-		talk.talk = Anim(Obj("talk"));
 		var wall = Obj("wall").AddComponent<WallTalkTrigger>();
 		wall.talk = Obj("walltalk");
 		wall.talk.SetActive(false);
@@ -77,8 +79,6 @@ public class StoryTests : Scene
 	public void Entrance_dialogue_one_runs_its_nine_lines_to_its_load()
 	{
 		Talk(out ep0talk1 talk);
-		talk.Expression = Anim(Obj("face")); talk.test = Anim(Obj("test"));
-		talk.talk = Anim(Obj("talk")); talk.sence = Anim(Obj("sence"));
 		Engine.Step();
 		Assert.True(talk.sence.GetBool("in") && talk.Expression.GetBool("!"));
 		for (int line = 2; line <= 8; line++) Click();
@@ -92,8 +92,6 @@ public class StoryTests : Scene
 	public void Entrance_dialogue_two_clears_the_music_at_twelve_and_opens_the_skip_menu_at_seventeen()
 	{
 		Talk(out ep0talk2 talk);
-		talk.Expression = Anim(Obj("face")); talk.test = Anim(Obj("test"));
-		talk.talk = Anim(Obj("talk")); talk.sence = Anim(Obj("sence"));
 		talk.skipmenu = Obj("skip"); talk.skipmenu.SetActive(false);
 		talk.warning = With<AudioSource>(Obj("warning"));
 		MusicKeeper.music = true;
@@ -113,7 +111,6 @@ public class StoryTests : Scene
 	public void Txttext0_shows_the_line_of_each_step_set_and_loads_at_eleven()
 	{
 		var o = Talk(out txttext0 talk);
-		talk.GestureAnimator = Anim(Obj("gesture")); talk.talk = Anim(Obj("talk"));
 		Engine.Step();
 		var first = o.guiText.text;
 		Assert.NotEqual(" ", first);
@@ -233,8 +230,6 @@ public class StoryTests : Scene
 	{
 		PointerBall();
 		Talk(out ep0talkclear clear);
-		clear.Expression = Anim(Obj("face")); clear.test = Anim(Obj("test"));
-		clear.talk = Anim(Obj("talk")); clear.sence = Anim(Obj("sence"));
 		clear.CgPanel = Obj("cg"); clear.CgPanel.SetActive(false);
 		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep0skip1>();
 		Engine.Step();
@@ -264,8 +259,6 @@ public class StoryTests : Scene
 	{
 		PointerBall();
 		Talk(out ep0talkfail fail);
-		fail.Expression = Anim(Obj("face")); fail.test = Anim(Obj("test"));
-		fail.talk = Anim(Obj("talk")); fail.sence = Anim(Obj("sence"));
 		fail.fail = With<AudioSource>(Obj("fail")); fail.same = With<AudioSource>(Obj("same"));
 		fail.answer = Choice<answer3, answer4>(out normal);
 		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep0skip2>();
@@ -309,8 +302,6 @@ public class StoryTests : Scene
 	{
 		PointerBall();
 		Talk(out ep1talk8 talk);
-		talk.AyaAnimator = Anim(Obj("aya")); talk.TelerAnimator = Anim(Obj("teler")); talk.chaos = Anim(Obj("chaos"));
-		talk.talk = Anim(Obj("talk"));
 		talk.name1 = With<Renderer>(Obj("name1")); talk.name2 = With<Renderer>(Obj("name2"));
 		talk.answer = Choice<ep1answer1, ep1answer2>(out _);
 		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep1skip1>().chose = talk.answer;
@@ -360,7 +351,7 @@ public class StoryTests : Scene
 		talk.Portrait1 = Anim(Obj("p1")).gameObject; talk.Portrait2 = Anim(Obj("p2")).gameObject; talk.Portrait3 = Obj("p3");
 		talk.chaos = Anim(Obj("chaos")).gameObject;
 		talk.name1 = With<Renderer>(Obj("name1")); talk.name2 = With<Renderer>(Obj("name2"));
-		talk.CgObject = Obj("cg"); talk.talk = Anim(Obj("talk"));
+		talk.CgObject = Obj("cg");
 		foreach (var o in new[] { talk.Portrait1, talk.Portrait2, talk.Portrait3, talk.CgObject }) o.SetActive(false);
 		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep1skip2>();
 		var trigger = Obj("trigger").AddComponent<TalkTrigger6>();
@@ -389,8 +380,7 @@ public class StoryTests : Scene
 	{
 		PointerBall();
 		Talk(out ep1talk7 talk);
-		talk.AyaAnimator = Anim(Obj("aya")); talk.TelerAnimator = Anim(Obj("teler"));
-		talk.black = Obj("black"); talk.board = Obj("board"); talk.CgObject = Obj("cg"); talk.talk = Anim(Obj("talk"));
+		talk.black = Obj("black"); talk.board = Obj("board"); talk.CgObject = Obj("cg");
 		talk.black.SetActive(false); talk.board.SetActive(false);
 		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep1skip3>();
 		Engine.Step();
@@ -404,7 +394,6 @@ public class StoryTests : Scene
 		Engine.Reset();
 		PointerBall();
 		Talk(out talk);
-		talk.talk = Anim(Obj("talk"));
 		With<AudioSource>(Obj("skip", 6, -4, size: 1, trigger: true)).AddComponent<ep1skip3>();
 		Engine.Step();
 		Press(6, -4);
