@@ -22,7 +22,7 @@ namespace UnityEngine
 		public Touch(float x, float y, TouchPhase phase) { position = new Vector2(x, y); this.phase = phase; }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, U, Z }
+	public enum KeyCode { None, Escape, U, Z }
 
 	public static class Input
 	{
