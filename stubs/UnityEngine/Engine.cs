@@ -167,8 +167,9 @@ namespace UnityEngine
 			foreach (var s in Scripts(b.gameObject)) if (Live(b.gameObject) && !s.destroyed) Send(s, message, a);
 		}
 
-		/// <summary>One frame: Awake and Start, triggers, Update, coroutines, OnGUI, destroys, then a level load.</summary>
-		public static void Step()
+		/// <summary>One frame: Awake and Start, triggers, Update, coroutines, the host's events (animation
+		/// events, pause and focus), OnGUI, destroys, then a level load.</summary>
+		public static void Step(Action events = null)
 		{
 			frame++;
 			Time.deltaTime = frameTime * Time.timeScale;
@@ -179,6 +180,7 @@ namespace UnityEngine
 			Triggers();
 			Broadcast("Update", s => s.enabled && s.started);
 			Coroutines();
+			if (events != null) events();
 			Broadcast("OnGUI", s => s.enabled && s.started);
 			EndOfFrame();
 			Input.EndFrame();

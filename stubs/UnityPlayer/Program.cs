@@ -36,8 +36,9 @@ static class Program
 		int frames = scene.TryGetProperty("frames", out v) ? v.GetInt32() : 1;
 		for (int f = 1; f <= frames; f++)
 		{
-			foreach (var step in steps.Where(s => s.GetProperty("frame").GetInt32() == f)) Apply(step);
-			Engine.Step();
+			var now = steps.Where(s => s.GetProperty("frame").GetInt32() == f).ToList();
+			foreach (var step in now) Input(step);
+			Engine.Step(() => { foreach (var step in now) Events(step); });
 		}
 		PrintState();
 		return 0;
@@ -129,15 +130,22 @@ static class Program
 		return Convert.ChangeType(v.GetDouble(), type, inv);
 	}
 
-	static void Apply(JsonElement step)
+	/// <summary>The input of a step, set before its frame.</summary>
+	static void Input(JsonElement step)
 	{
 		JsonElement v;
-		if (step.TryGetProperty("mouse", out v)) Input.SetMouse(Vector(v));
-		if (step.TryGetProperty("button", out v)) Input.SetButton(v.GetString() == "down");
+		if (step.TryGetProperty("mouse", out v)) UnityEngine.Input.SetMouse(Vector(v));
+		if (step.TryGetProperty("button", out v)) UnityEngine.Input.SetButton(v.GetString() == "down");
 		if (step.TryGetProperty("touches", out v))
-			Input.SetTouches(v.EnumerateArray().Select(t => new Touch(t.GetProperty("x").GetSingle(), t.GetProperty("y").GetSingle(),
+			UnityEngine.Input.SetTouches(v.EnumerateArray().Select(t => new Touch(t.GetProperty("x").GetSingle(), t.GetProperty("y").GetSingle(),
 				(TouchPhase)Enum.Parse(typeof(TouchPhase), t.GetProperty("phase").GetString(), true))).ToArray());
-		if (step.TryGetProperty("key", out v)) Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), v.GetString(), true));
+		if (step.TryGetProperty("key", out v)) UnityEngine.Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), v.GetString(), true));
+	}
+
+	/// <summary>The events of a step, run during its frame.</summary>
+	static void Events(JsonElement step)
+	{
+		JsonElement v;
 		if (step.TryGetProperty("pause", out v)) Engine.Pause(v.GetBoolean());
 		if (step.TryGetProperty("focus", out v)) Engine.Focus(v.GetBoolean());
 		if (step.TryGetProperty("call", out v))
