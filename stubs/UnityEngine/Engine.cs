@@ -99,9 +99,10 @@ namespace UnityEngine
 		public static void Pause(bool paused) { Broadcast("OnApplicationPause", s => true, paused); }
 		public static void Focus(bool focused) { Broadcast("OnApplicationFocus", s => true, focused); }
 
-		static void Awake()
+		/// <summary>Awake for the scripts of the live objects among these that have not had it.</summary>
+		static void Awake(List<GameObject> among)
 		{
-			foreach (var o in objects.ToList())
+			foreach (var o in among)
 				foreach (var s in Scripts(o))
 					if (Live(o) && !s.awoken) { s.awoken = true; Send(s, "Awake"); }
 		}
@@ -175,7 +176,7 @@ namespace UnityEngine
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.realtimeSinceStartup += frameTime;
 			Input.BeginFrame();
-			Awake();
+			Awake(objects.ToList());
 			Start();
 			Triggers();
 			Broadcast("Update", s => s.enabled && s.started);
@@ -241,9 +242,7 @@ namespace UnityEngine
 			copy.prefab = false;
 			copy.transform.position = position;
 			Log("instantiate " + copy.name + " at " + position);
-			foreach (var o in map.Values.OfType<GameObject>())
-				foreach (var s in Scripts(o))
-					if (Live(o) && !s.awoken) { s.awoken = true; Send(s, "Awake"); }
+			Awake(map.Values.OfType<GameObject>().ToList());
 			return map[original];
 		}
 
@@ -251,7 +250,6 @@ namespace UnityEngine
 		{
 			var copy = new GameObject(source.name) { tag = source.tag, activeSelf = source.activeSelf, prefab = source.prefab };
 			map[source] = copy;
-			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localScale = source.transform.localScale;
 			map[source.transform] = copy.transform;
 			if (parent != null) copy.transform.parent = parent;

@@ -52,7 +52,7 @@ static class Program
 			{
 				int dot = p.Name.LastIndexOf('.');
 				var field = game.GetType(p.Name.Substring(0, dot)).GetField(p.Name.Substring(dot + 1), BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-				field.SetValue(null, Value(p.Value, field.FieldType, null));
+				field.SetValue(null, Value(p.Value, field.FieldType));
 			}
 		if (!scene.TryGetProperty("objects", out v)) return;
 		var specs = v.EnumerateArray().ToList();
@@ -95,7 +95,7 @@ static class Program
 				foreach (var f in c.Value.EnumerateObject())
 				{
 					var field = script.GetType().GetField(f.Name, BindingFlags.Instance | BindingFlags.Public) ?? throw new ArgumentException("no field " + c.Name + "." + f.Name);
-					field.SetValue(script, Value(f.Value, field.FieldType, f.Name));
+					field.SetValue(script, Value(f.Value, field.FieldType));
 				}
 			}
 		}
@@ -112,7 +112,7 @@ static class Program
 	}
 
 	/// <summary>A string names an object for GameObject and component fields; other values are set as they are.</summary>
-	static object Value(JsonElement v, Type type, string field)
+	static object Value(JsonElement v, Type type)
 	{
 		if (type == typeof(GameObject)) return Named(v.GetString());
 		if (typeof(Component).IsAssignableFrom(type)) return Named(v.GetString()).GetComponent(type);
@@ -122,7 +122,7 @@ static class Program
 		{
 			var items = v.EnumerateArray().ToList();
 			var a = Array.CreateInstance(type.GetElementType(), items.Count);
-			for (int i = 0; i < items.Count; i++) a.SetValue(Value(items[i], type.GetElementType(), field), i);
+			for (int i = 0; i < items.Count; i++) a.SetValue(Value(items[i], type.GetElementType()), i);
 			return a;
 		}
 		if (v.ValueKind == JsonValueKind.String) return Convert.ChangeType(v.GetString(), type, inv);
