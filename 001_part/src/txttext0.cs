@@ -14,6 +14,7 @@ public class txttext0 : MonoBehaviour {
 
 	public Animator talk;
 	private GameObject coby; 
+	private bool check;
 	
 	
 	public	txttext0 ()	{
@@ -25,6 +26,7 @@ public class txttext0 : MonoBehaviour {
 		DialogueStep=1;
 		guiText.text = " ";
 		IsDialogueActive = true;
+		check = true;
 
 	}
 	
@@ -33,7 +35,14 @@ public class txttext0 : MonoBehaviour {
 	
 	public virtual void OnGUI () {
 		// Each step fires once: after showing its line the flag is cleared, so later OnGUI calls
-		// do nothing until other code sets it true again, normally after advancing DialogueStep.
+		// do nothing until the next press advances DialogueStep and sets it true again.
+		// check latches per press so holding the button doesn't retrigger.
+		if (check && Input.GetMouseButtonDown (0)) {
+			DialogueStep++;
+			IsDialogueActive = true;
+			check = false;
+		}
+		if (Input.GetMouseButtonUp (0)) check = true;
 		if (IsDialogueActive == true) {
 			switch (DialogueStep) {
 			case 1:

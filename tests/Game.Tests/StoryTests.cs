@@ -108,23 +108,24 @@ public class StoryTests : Scene
 	}
 
 	[Fact]
-	public void Txttext0_shows_the_line_of_each_step_set_and_loads_at_eleven()
+	public void Txttext0_shows_a_line_a_click_and_loads_at_eleven()
 	{
 		var o = Talk(out txttext0 talk);
 		Engine.Step();
-		var first = o.guiText.text;
-		Assert.NotEqual(" ", first);
+		var shown = o.guiText.text;
+		Assert.NotEqual(" ", shown);
 		Assert.False(txttext0.IsDialogueActive);
-		txttext0.DialogueStep = 4;
-		Engine.Step();
-		Assert.Equal(first, o.guiText.text);
-		txttext0.IsDialogueActive = true;
-		Engine.Step();
-		Assert.NotEqual(first, o.guiText.text);
-		Assert.True(talk.GestureAnimator.GetBool("1-3"));
-		txttext0.DialogueStep = 11;
-		txttext0.IsDialogueActive = true;
-		Engine.Step();
+		for (int line = 2; line <= 10; line++)
+		{
+			Click();
+			Assert.Equal(line, txttext0.DialogueStep);
+			Assert.NotEqual(shown, o.guiText.text);
+			shown = o.guiText.text;
+			Assert.Equal(line >= 4, talk.GestureAnimator.GetBool("1-3"));
+		}
+		Input.SetButton(true);
+		Engine.Run(3);
+		Assert.Equal(11, txttext0.DialogueStep);
 		Assert.True(Loaded("totalk01-1") && talk.GestureAnimator.GetBool("1-3D"));
 	}
 
