@@ -25,9 +25,9 @@ public class bonus : MonoBehaviour
     }
     public virtual void Update()
     {
-        // Setting many to 0 inside the loop ends it after one pass, so only one pickup spawns even
-        // when many is 2.
-        for (int i = this.many; 0 < this.many; i--)
+        // The loop counts i down from many, so as many pickups spawn as were drawn; setting many
+        // to 0 keeps later Updates from spawning again.
+        for (int i = this.many; 0 < i; i--)
         {
             // The range 1..5 covers b1 to b5. The float x range includes both ends, -1 to 2.6; the
             // int y range gives -2 to 1.

@@ -259,20 +259,25 @@ public class TutorialTests : Scene
 	}
 
 	[Fact]
-	public void Bonus_spawns_one_pickup_and_goes_after_three_seconds()
+	public void Bonus_spawns_as_many_pickups_as_it_draws_and_goes_after_three_seconds()
 	{
+		var counts = new System.Collections.Generic.HashSet<int>();
 		for (int seed = 0; seed < 8; seed++)
 		{
 			Engine.Reset();
 			Random.seed = seed;
+			int many = Random.Range(1, 3);
+			counts.Add(many);
+			Random.seed = seed;
 			var b = Obj("bonus").AddComponent<bonus>();
 			b.b1 = Prefab("b1"); b.b2 = Prefab("b2"); b.b3 = Prefab("b3"); b.b4 = Prefab("b4"); b.b5 = Prefab("b5");
 			Engine.Run(145);
-			Assert.Equal(1, Engine.Lines.Count(l => l.Contains("] instantiate b")));
+			Assert.Equal(many, Engine.Lines.Count(l => l.Contains("] instantiate b")));
 			Assert.True(b);
 			Engine.Run(6);
 			Assert.True(b == null);
 		}
+		Assert.Equal(2, counts.Count);
 	}
 
 	[Fact]
