@@ -35,8 +35,8 @@ public class lirapress : MonoBehaviour
         {
             if (Input.GetTouch(i).position.y > Screen.height * 4 / 5)
             {
-                // b is always 0, so the ended check below always reads touch 0, not touch i.
-                if (i >= 1) this.b = 0; else this.b = 0;
+                // b is the touch up top, so the ended check below reads touch i.
+                if (i >= 1) this.b = i; else this.b = 0;
                 // Enabling the collider after the Began phase means a fresh touch does not
                 // register on its first frame.
                 if (Input.GetTouch(i).phase != TouchPhase.Began) this.ball.collider.enabled = true;

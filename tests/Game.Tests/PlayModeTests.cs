@@ -175,7 +175,7 @@ public class PlayModeTests : Scene
 	}
 
 	[Fact]
-	public void Lira_press_shows_its_lines_on_the_press_ball_and_hides_them_when_the_top_touch_ends()
+	public void Lira_press_shows_its_lines_on_the_press_ball_and_hides_them_when_the_top_touch_ends_under_two_fingers()
 	{
 		var press = Obj("press", size: 1, trigger: true).AddComponent<lirapress>();
 		press.ball = Obj("ball", 5, 5, size: 1);
@@ -197,7 +197,7 @@ public class PlayModeTests : Scene
 		Input.SetTouches(new Touch(640, 100, TouchPhase.Ended));
 		Engine.Step();
 		Assert.True(press.ball.collider.enabled);
-		Input.SetTouches(new Touch(640, 700, TouchPhase.Ended));
+		Input.SetTouches(new Touch(640, 100, TouchPhase.Moved), new Touch(640, 700, TouchPhase.Ended));
 		Engine.Step();
 		Assert.False(press.ball.collider.enabled || Anim(press.bg).GetBool("press"));
 		Assert.Equal(0f, press.line2.renderer.material.color.a);
