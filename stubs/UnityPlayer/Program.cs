@@ -165,7 +165,9 @@ static class Program
 				+ " position " + o.transform.position + " scale " + o.transform.localScale;
 			if (o.collider != null) line += " collider " + (o.collider.enabled ? "on" : "off");
 			if (o.renderer != null) line += " renderer " + (o.renderer.enabled ? "on" : "off");
+			if (o.renderer != null && !o.renderer.material.color.Equals(Color.white)) line += " color " + o.renderer.material.color;
 			var animator = o.GetComponent<Animator>();
+			if (animator != null && !animator.enabled) line += " animator off";
 			if (animator != null && animator.parameters.Count > 0)
 				line += " animator {" + string.Join(", ", animator.parameters.Select(p => p.Key + " = " + Convert.ToString(p.Value, inv))) + "}";
 			if (o.guiText != null) line += " text \"" + o.guiText.text + "\"";
