@@ -36,7 +36,7 @@ public class linemove1 : MonoBehaviour
         if (transform.position.z <= 15)
         {
             transform.localScale = transform.localScale + new Vector3(Scale01 *Time.deltaTime
-            ,Scale01 *Time.deltaTime,1);
+            ,Scale01 *Time.deltaTime,0);
         }
         // Removed at depth -5.
         if (transform.position.z <= -5)

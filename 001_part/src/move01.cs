@@ -50,9 +50,8 @@ public class move01 : MonoBehaviour
 		Vector3 position = transform.position;
 		position.z = newZ;
 		transform.position = position;
-		// The z term adds 1 every frame, so depth scale keeps growing with frame count, not with
-		// time.
-		transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 1.0f);
+		// Width and height grow with time; the depth scale stays as Start set it.
+		transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 0);
 		_renderer = gameObject.GetComponentInChildren<Renderer>();
 		// Alpha rises per frame, not per second: from 50 it passes 255 (fully opaque) after 410
 		// frames.

@@ -51,7 +51,7 @@ public class moveB0 : MonoBehaviour
 			gameObject.renderer.enabled = true;
 			// Growth starts only once visible, so every note shows the same size at the same
 			// depth.
-			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 1.0f);
+			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 0);
 		}
 		// Alpha keeps rising while hidden, so from z 13 it is well past 255 by the time it shows.
 		alpha = alpha + 0.5f;

@@ -48,9 +48,8 @@ public class moveB1 : MonoBehaviour
 		if (transform.position.z <= 5)
 		{
 			gameObject.renderer.enabled = true;
-			// Scale grows only while visible; the z term adds 1 each frame regardless of frame
-			// time.
-			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 1.0f);
+			// Scale grows only while visible; the depth scale stays as Start set it.
+			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 0);
 		}
 		// Per-frame fade: the 255 ceiling is passed after 410 frames, often before the note is
 		// visible.

@@ -49,7 +49,7 @@ public class moveB2 : MonoBehaviour
 		{
 			gameObject.renderer.enabled = true;
 			// Scale grows only while visible, so size at a given depth matches the other notes.
-			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 1.0f);
+			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 0);
 		}
 		// Alpha rises per frame while hidden, so the note is fully opaque before it appears.
 		alpha = alpha + 0.5f;

@@ -50,7 +50,7 @@ public class moveB3 : MonoBehaviour
 			gameObject.renderer.enabled = true;
 			// Growth is gated on visibility, so earlier start depth does not make this note
 			// larger.
-			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 1.0f);
+			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 0);
 		}
 		// Fade counts frames: after 410 frames alpha exceeds 1, so long before visibility it is
 		// opaque.

@@ -49,7 +49,7 @@ public class moveB4 : MonoBehaviour
 		{
 			gameObject.renderer.enabled = true;
 			// Scale grows only while visible, keeping size consistent across start depths.
-			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 1.0f);
+			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime, Scale01 * Time.deltaTime, 0);
 		}
 		// Alpha climbs per frame from the start, so this note is opaque once shown.
 		alpha = alpha + 0.5f;

@@ -62,7 +62,7 @@ public class moveG5 : MonoBehaviour {
 		if ((transform.position.z <= 5 ))
 		{
 			gameObject.renderer.enabled = true;
-			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime,Scale01 * Time.deltaTime,(1));
+			transform.localScale = transform.localScale + new Vector3(Scale01 * Time.deltaTime,Scale01 * Time.deltaTime,(0));
 		}
 
 		// Alpha rises per frame, not per second: 50/255 ≈ 0.20 at start, 100/255 ≈ 0.39 after 100

@@ -43,7 +43,7 @@ public class moveR0 : MonoBehaviour
         {
             gameObject.renderer.enabled = true;
             transform.localScale = transform.localScale + new Vector3(Scale01 *Time.deltaTime
-            ,Scale01 *Time.deltaTime,1);
+            ,Scale01 *Time.deltaTime,0);
         }
         // Alpha grows per frame, not per second, so fade speed depends on frame rate; at 60 fps it
         // goes from 50/255 to full in about 7 seconds.

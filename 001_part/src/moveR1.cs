@@ -41,7 +41,7 @@ public class moveR1 : MonoBehaviour
         {
             gameObject.renderer.enabled = true;
             transform.localScale = transform.localScale + new Vector3(Scale01 *Time.deltaTime
-            ,Scale01 *Time.deltaTime,1);
+            ,Scale01 *Time.deltaTime,0);
         }
         // Alpha rises by 0.5 each frame, so fade time changes with frame rate.
         alpha = alpha +0.5f;

@@ -41,7 +41,7 @@ public class moveR2 : MonoBehaviour
         {
             gameObject.renderer.enabled = true;
             transform.localScale = transform.localScale + new Vector3(Scale01 *Time.deltaTime
-            ,Scale01 *Time.deltaTime,1);
+            ,Scale01 *Time.deltaTime,0);
         }
         // Alpha grows per frame, not scaled by deltaTime, so fade time depends on frame rate.
         alpha = alpha +0.5f;

@@ -41,7 +41,7 @@ public class moveR3 : MonoBehaviour
         {
             gameObject.renderer.enabled = true;
             transform.localScale = transform.localScale + new Vector3(Scale01 *Time.deltaTime
-            ,Scale01 *Time.deltaTime,1);
+            ,Scale01 *Time.deltaTime,0);
         }
         // Alpha rises by 0.5 per frame, so the fade depends on frame rate.
         alpha = alpha +0.5f;

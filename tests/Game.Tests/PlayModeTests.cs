@@ -95,6 +95,7 @@ public class PlayModeTests : Scene
 		Assert.True(far.transform.localScale.x == 1 && near.transform.localScale.x == 1);
 		Engine.Run(16);
 		Assert.True(far.transform.localScale.x > 1 && near.transform.localScale.x > 1);
+		Assert.True(far.transform.localScale.z == 1 && near.transform.localScale.z == 1);
 		Assert.True(d);
 		ball.transform.position = new Vector3(5, 5, 0);
 		Engine.Run(200);
@@ -248,6 +249,7 @@ public class PlayModeTests : Scene
 		Assert.True(o.renderer.enabled);
 		Until(o, 0.5f);
 		Assert.Equal(1f, o.renderer.material.color.r);
+		Assert.Equal(1f, o.transform.localScale.z);
 		if (!both)
 		{
 			Input.PressKey(wrong);
