@@ -13,24 +13,23 @@ public class Player1Projectiles : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject HpOne;
     public UnityEngine.GameObject HpTwo;
     UnityEngine.GameObject coby;
+    UnityEngine.GameObject coby1;
     public virtual void Start (){
     }
 
     public virtual void Update (){
-        // Runs every frame, so once PlayerOneHpX reaches -3 or more, a new fire clone spawns on
-        // every frame from then on.
-        if (!(PlayerOneBattle.PlayerOneHpX < -3)) {
+        // Once PlayerOneHpX reaches -3 or more, a fire clone spawns while none is alive.
+        if (!(PlayerOneBattle.PlayerOneHpX < -3) && this.coby == null) {
             this.coby = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.tefire, new UnityEngine.Vector3(-6, 0.03f, -0.01859474f), new UnityEngine.Quaternion(((float)(0)), ((float)(0)), ((float)(0)), ((float)(0))))));
         }
         // The ray threshold is -3.55, so the ray starts before the destroy check at -3.15 does.
-        if (!(PlayerOneBattle.PlayerTwoHpX < -3.55f)) {
-            this.coby = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.teray, new UnityEngine.Vector3(-6, 0.03f, -0.01859474f), new UnityEngine.Quaternion(((float)(0)), ((float)(0)), ((float)(0)), ((float)(0))))));
+        if (!(PlayerOneBattle.PlayerTwoHpX < -3.55f) && this.coby1 == null) {
+            this.coby1 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.teray, new UnityEngine.Vector3(-6, 0.03f, -0.01859474f), new UnityEngine.Quaternion(((float)(0)), ((float)(0)), ((float)(0)), ((float)(0))))));
         }
-        // Destroy targets the prefab references and not the clones in coby, and later Instantiate
-        // calls then get a destroyed object.
+        // Destroy removes the clones; the prefab references stay for later spawns.
         if (!(PlayerOneBattle.PlayerTwoHpX < -3.15f)) {
-            UnityEngine.Object.Destroy(this.tefire);
-            UnityEngine.Object.Destroy(this.teray);
+            UnityEngine.Object.Destroy(this.coby);
+            UnityEngine.Object.Destroy(this.coby1);
         }
         if ((battlemain.playerhit == 1)) {
             ((UnityEngine.Animator)this.tehit.GetComponent(typeof(UnityEngine.Animator))).SetBool("hit", true);

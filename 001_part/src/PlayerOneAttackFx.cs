@@ -14,31 +14,32 @@ public class PlayerOneAttackFx : MonoBehaviour
     public GameObject hp2;
 
     private GameObject coby;
+    private GameObject coby1;
 
     public virtual void Start()
     {
     }
 
     /// <summary>
-    /// Checks every frame, so a new effect is spawned each frame while the gauge stays past its
-    /// threshold.
+    /// Checks every frame, and spawns an effect once its gauge is past its threshold while no copy
+    /// of it is alive.
     /// </summary>
     public virtual void Update()
     {
         // -3 is the x the first gauge snaps to when full.
-        if (PlayerOneBattle.PlayerOneHpX >= -3)
+        if (PlayerOneBattle.PlayerOneHpX >= -3 && coby == null)
         {
             coby =(GameObject) UnityEngine.Object.Instantiate(jofire,new Vector3(-3.9f,-1.36f,2.5f),new Quaternion(0,0,0,0));
         }
-        if (PlayerOneBattle.PlayerTwoHpX >= -3.55f)
+        if (PlayerOneBattle.PlayerTwoHpX >= -3.55f && coby1 == null)
         {
-            coby =(GameObject) UnityEngine.Object.Instantiate(joray,new Vector3(-3.9f,-1.36f,2.5f),new Quaternion(0,0,0,0));
+            coby1 =(GameObject) UnityEngine.Object.Instantiate(joray,new Vector3(-3.9f,-1.36f,2.5f),new Quaternion(0,0,0,0));
         }
-        // Destroys the prefab fields, not the spawned copies held in coby.
+        // Removes the spawned copies; the prefab fields stay for the next fill.
         if (PlayerOneBattle.PlayerTwoHpX >= -3.15f)
         {
-            UnityEngine.Object.Destroy(jofire);
-            UnityEngine.Object.Destroy(joray);
+            UnityEngine.Object.Destroy(coby);
+            UnityEngine.Object.Destroy(coby1);
         }
         
         // Plays the hit animation when a player's second gauge fills.

@@ -14,6 +14,7 @@ public class PlayerOneTiAttackFx : MonoBehaviour
     public GameObject hp2;
 
     private GameObject coby;
+    private GameObject coby1;
 
     public virtual void Start()
     {
@@ -25,20 +26,20 @@ public class PlayerOneTiAttackFx : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if (PlayerOneBattle.PlayerOneHpX >= -3)
+        if (PlayerOneBattle.PlayerOneHpX >= -3 && coby == null)
         {
             // Spawn point differs from the other character's effects.
             coby =(GameObject) UnityEngine.Object.Instantiate(tifire,new Vector3(-2.96f,-1.3f,0),new Quaternion(0,0,0,0));
         }
-        if (PlayerOneBattle.PlayerTwoHpX >= -3.55f)
+        if (PlayerOneBattle.PlayerTwoHpX >= -3.55f && coby1 == null)
         {
-            coby =(GameObject) UnityEngine.Object.Instantiate(tiray,new Vector3(-2.96f,-1.3f,0),new Quaternion(0,0,0,0));
+            coby1 =(GameObject) UnityEngine.Object.Instantiate(tiray,new Vector3(-2.96f,-1.3f,0),new Quaternion(0,0,0,0));
         }
-        // Destroys the prefab fields, not the copies held in coby.
+        // Removes the spawned copies; the prefab fields stay for the next fill.
         if (PlayerOneBattle.PlayerTwoHpX >= -3.15f)
         {
-            UnityEngine.Object.Destroy(tifire);
-            UnityEngine.Object.Destroy(tiray);
+            UnityEngine.Object.Destroy(coby);
+            UnityEngine.Object.Destroy(coby1);
         }
         
         

@@ -257,20 +257,24 @@ public class LineBattleTests : Scene
 		Engine.Run(2);
 		Assert.False(Engine.Lines.Exists(l => l.Contains("(Clone)")));
 		first.transform.position = new Vector3(side == 1 ? -3 : 3.1f, 0, 0);
-		Engine.Run(2);
-		Assert.True(Said("instantiate fire(Clone) at " + Engine.Lines.Last(l => l.Contains("fire(Clone)")).Split(" at ")[1]));
+		Engine.Run(3);
+		Assert.Equal(1, Engine.Lines.Count(l => l.Contains("instantiate fire(Clone)")));
 		Assert.False(Engine.Lines.Exists(l => l.Contains("ray(Clone)")));
 		second.transform.position = new Vector3(sign * 3.5f, 0, 0);
-		Engine.Run(2);
-		Assert.True(Engine.Lines.Exists(l => l.Contains("ray(Clone)")));
+		Engine.Run(3);
+		Assert.Equal(1, Engine.Lines.Count(l => l.Contains("instantiate ray(Clone)")));
 		battlemain.playerhit = side;
 		Engine.Call(o, "Update");
 		Assert.True(Anim(rest.hitanimation).GetBool("hit"));
 		Engine.Call(rest.gameObject, "ResetHitAnimation");
 		second.transform.position = new Vector3(sign * 3.15f, 0, 0);
 		Engine.Run(2);
-		Assert.True(Said("destroy fire") && Said("destroy ray"));
+		Assert.True(Said("destroy fire(Clone)") && Said("destroy ray(Clone)") && !Said("destroy fire"));
 		Assert.False(Anim(rest.hitanimation).GetBool("hit"));
+		int fires = Engine.Lines.Count(l => l.Contains("instantiate fire(Clone)"));
+		second.transform.position = new Vector3(sign * 4, 0, 0);
+		Engine.Run(2);
+		Assert.Equal(fires + 1, Engine.Lines.Count(l => l.Contains("instantiate fire(Clone)")));
 	}
 
 	[Theory]
