@@ -50,6 +50,7 @@ public class battlemain00 : MonoBehaviour {
 
 	public Animator ready;
 	private GameObject coby;
+	private GameObject stopmenucopy;
 	public static int lprefect; public static int lgood; public static int lbad; public static int lmiss; 
 	public static int rprefect; public static int rgood; public static int rbad; public static int rmiss; 
 	
@@ -196,11 +197,12 @@ public class battlemain00 : MonoBehaviour {
     }
 	
 	/// <summary>
-	/// The menu only appears while paused is true, so callers must set paused before calling.
+	/// The menu only appears while paused is true and its own menu is not open, so callers must set
+	/// paused before calling.
 	/// </summary>
 	public virtual void stoptime() {
         if (paused) {
-            coby = Instantiate(stopmenu, new Vector3(0, 0, 0), new Quaternion(0,0,0,0)) as GameObject;
+            if (stopmenucopy == null) stopmenucopy = Instantiate(stopmenu, new Vector3(0, 0, 0), new Quaternion(0,0,0,0)) as GameObject;
 			
 			ready.SetBool("stop",true);
 			

@@ -258,6 +258,7 @@ public class battlemain02 : MonoBehaviour
 		 public Animator  ready ;
 
 		 private GameObject coby;
+		 private GameObject stopmenucopy;
 
         [System.NonSerialized]
 		public static int  lprefect ;
@@ -609,13 +610,13 @@ this.ready .SetBool("stop",true);}
 }
 
 /// <summary>
-/// Only spawns the menu when paused is already true, so callers must set paused first; clearing
-/// stoppress prevents OnGUI from opening a second menu.
+/// Only spawns the menu when paused is already true and no menu of its own is open, so callers
+/// must set paused first; clearing stoppress prevents OnGUI from opening a second menu.
 /// </summary>
 public virtual void  stoptime (){
 if (paused )
 {
-coby  = (GameObject ) Instantiate(stopmenu ,new Vector3(0,0,0),new Quaternion(0,0,0,0));
+if (stopmenucopy  == null) stopmenucopy  = (GameObject ) Instantiate(stopmenu ,new Vector3(0,0,0),new Quaternion(0,0,0,0));
 this.ready.SetBool("stop",true);
 stoppress  = false;
 }

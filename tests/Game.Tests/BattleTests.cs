@@ -195,6 +195,7 @@ public class BattleTests : Scene
 		Engine.Focus(true);
 		Assert.False(battlemain02.paused);
 		Engine.Pause(true);
+		Engine.Focus(false);
 		Assert.True(battlemain02.paused && main.ready.GetBool("stop") && !main.stopbutton.collider.enabled);
 		Assert.Equal(1, Count("instantiate stopmenu(Clone) at (0.00, 0.00, 0.00)"));
 
@@ -205,7 +206,10 @@ public class BattleTests : Scene
 		Assert.False(battlemain00.paused);
 		Engine.Focus(false);
 		Assert.True(battlemain00.paused && old.ready.GetBool("stop") && !old.stopbutton.collider.enabled);
+		Engine.Pause(true);
 		Assert.Equal(1, Count("instantiate stopmenu(Clone) at (0.00, 0.00, 0.00)"));
+		UnityEngine.Object.Destroy(GameObject.Find("stopmenu(Clone)"));
+		Engine.Step();
 		battlemain00.end = true;
 		Engine.Pause(true);
 		Assert.Equal(1, Count("instantiate stopmenu(Clone) at (0.00, 0.00, 0.00)"));
