@@ -25,7 +25,7 @@ public class longpoint1 : MonoBehaviour
     public virtual void Update()
     {
         // nt counts held seconds: it grows by frame time only while mytimescale is 1, which is set
-        // on press and cleared on release.
+        // on press and cleared on release or when the ball slides off.
         nt = (nt + (mytimescale * Time.deltaTime));
     }
 
@@ -59,6 +59,15 @@ public class longpoint1 : MonoBehaviour
                 // 입력중 안누름
                 this.destroy();
             }
+        }
+    }
+
+    // Sliding off the note while holding stops the clock, so only time held over it counts.
+    public virtual void OnTriggerExit(Collider other)
+    {
+        if ((other.tag == "ball"))
+        {
+            mytimescale = 0;
         }
     }
 

@@ -62,6 +62,15 @@ public class longpoint2 : MonoBehaviour
         }
     }
 
+    // Sliding off the note while holding stops the clock, so only time held over it counts.
+    public virtual void OnTriggerExit(Collider other)
+    {
+        if ((other.tag == "ball"))
+        {
+            mytimescale = 0;
+        }
+    }
+
     public virtual void destroy()
     {
         // Disabled before grading so further trigger frames cannot grade this note twice before it

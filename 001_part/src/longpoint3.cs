@@ -60,6 +60,15 @@ public class longpoint3 : MonoBehaviour
         }
     }
 
+    // Sliding off the note while holding stops the clock, so only time held over it counts.
+    public virtual void OnTriggerExit(Collider other)
+    {
+        if ((other.tag == "ball"))
+        {
+            mytimescale = 0;
+        }
+    }
+
     public virtual void destroy()
     {
         // The collider goes off first, so a later trigger frame cannot call destroy again and

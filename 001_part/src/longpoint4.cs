@@ -61,6 +61,15 @@ public class longpoint4 : MonoBehaviour
         }
     }
 
+    // Sliding off the note while holding stops the clock, so only time held over it counts.
+    public virtual void OnTriggerExit(Collider other)
+    {
+        if ((other.tag == "ball"))
+        {
+            mytimescale = 0;
+        }
+    }
+
     public virtual void destroy()
     {
         // Switched off before grading so this note cannot be graded again while its destroy is

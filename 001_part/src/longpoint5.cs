@@ -60,6 +60,15 @@ public class longpoint5 : MonoBehaviour
         }
     }
 
+    // Sliding off the note while holding stops the clock, so only time held over it counts.
+    public virtual void OnTriggerExit(Collider other)
+    {
+        if ((other.tag == "ball"))
+        {
+            mytimescale = 0;
+        }
+    }
+
     public virtual void destroy()
     {
         // Disabled first; otherwise another trigger frame could reach destroy and grade this note

@@ -61,6 +61,15 @@ public class longpoint6 : MonoBehaviour
         }
     }
 
+    // Sliding off the note while holding stops the clock, so only time held over it counts.
+    public virtual void OnTriggerExit(Collider other)
+    {
+        if ((other.tag == "ball"))
+        {
+            mytimescale = 0;
+        }
+    }
+
     public virtual void destroy()
     {
         // The collider is turned off before grading so later trigger frames cannot grade this note

@@ -56,9 +56,9 @@ public class teachlong : MonoBehaviour
                 mytimescale = 0;
                 fire.renderer.enabled = false;
 
-                // Collider goes off before grading; only the miss branch turns it back on for a
-                // retry.
-                this.gameObject.collider.enabled = false;
+                // Collider goes off before grading a hold; only the miss branch turns it back on
+                // for a retry, and a release never held keeps it on.
+                if (nt > 0) this.gameObject.collider.enabled = false;
 
                 // Held 0.8 s or more is perfect, 0.65-0.8 good, 0.5-0.65 bad. Each of these
                 // destroys the note and shows step 9.
@@ -99,6 +99,14 @@ public class teachlong : MonoBehaviour
                 }
                
             }
+        }
+    }
+    // Sliding off the note while holding stops the clock, so only time held over it counts.
+    void OnTriggerExit(Collider other)
+    {
+        if (other.tag == "ball")
+        {
+            mytimescale = 0;
         }
     }
    /// <summary>

@@ -290,6 +290,9 @@ public class PlayModeTests : Scene
 		rcombo.gz = lcombo.gy = 5;
 		Engine.Step();
 		for (int i = 0; i < frames; i++) Press(2, 0);
+		for (int i = 0; i < 40; i++) Press(9, 0);
+		Press(2, 0);
+		Press(2, 0);
 		Assert.Equal(1, Engine.Lines.Count(l => l.Contains("instantiate fire(Clone)")));
 		Release();
 		Assert.True(Engine.Lines.Exists(l => l.Contains("instantiate " + effect + "(Clone)")));

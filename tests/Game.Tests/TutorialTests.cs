@@ -171,6 +171,21 @@ public class TutorialTests : Scene
 	}
 
 	[Fact]
+	public void Hold_note_counts_only_time_held_over_it_and_a_tap_never_held_keeps_it_armed()
+	{
+		var l = Hold();
+		Press(2, 0);
+		Release();
+		Assert.True(l.collider.enabled);
+		HoldFrom(Engine.frame + 1, 2, 0, 12);
+		for (int i = 0; i < 40; i++) Press(9, 0);
+		Press(2, 0);
+		Press(2, 0);
+		Release();
+		Assert.True(Said("instantiate miss(Clone) at (1.90, -3.20, 0.00)") && l);
+	}
+
+	[Fact]
 	public void Hold_note_end_event_grades_the_same()
 	{
 		var l = Hold();
