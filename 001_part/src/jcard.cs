@@ -75,8 +75,9 @@ public class jcard : MonoBehaviour
 	public void backjo()
 	{
 		// In modes 2 and 3 the face object is left in place and only rolep2main is told to go
-		// back; every other mode resets rolemain1 and destroys the face.
-		if(PlayerOneBattle.SelectedMode==1 ||PlayerOneBattle.SelectedMode==2 ||PlayerOneBattle.SelectedMode==3)
+		// back; every other mode, 1 included (jo is player one's own pick), resets rolemain1 and
+		// destroys the face.
+		if(PlayerOneBattle.SelectedMode==2 ||PlayerOneBattle.SelectedMode==3)
 		{
 			if(PlayerOneBattle.SelectedMode==2)
 			{

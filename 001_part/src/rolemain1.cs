@@ -123,8 +123,8 @@ public class rolemain1 : MonoBehaviour {
         }
         
         
-        // Escape only clears the chose flag here; states stay at 1 until the logic below sets the
-        // flag again, so the card reopens unless states are reset elsewhere.
+        // Escape clears the chose flag and puts the card back (state 2), so the state blocks below
+        // keep it closed.
         if(TiCardState!=2)
             if(Input.GetKeyDown(KeyCode.Escape))
         {
@@ -132,7 +132,7 @@ public class rolemain1 : MonoBehaviour {
                 roleti1.collider.enabled=true;
                 rolete1.collider.enabled=true;
                 ticard.GetComponent<Animator>().SetBool("tichose",false);
-            
+                TiCardState=2;
         }
         if(JoCardState!=2)
             if(Input.GetKeyDown(KeyCode.Escape))
@@ -141,6 +141,7 @@ public class rolemain1 : MonoBehaviour {
                 roleti1.collider.enabled=true;
                 rolete1.collider.enabled=true;
                 jocard.GetComponent<Animator>().SetBool("jchose",false);         
+                JoCardState=2;
         }
         if(TeCardState!=2)
             if(Input.GetKeyDown(KeyCode.Escape))
@@ -149,7 +150,7 @@ public class rolemain1 : MonoBehaviour {
                 roleti1.collider.enabled=true;
                 rolete1.collider.enabled=true;
                 tecard.GetComponent<Animator>().SetBool("techose",false);
-            
+                TeCardState=2;
         }
         // Release of Escape restores back only after all three cards are put back, so the press
         // that cancelled a pick does not exit.

@@ -192,13 +192,14 @@ public class rolep2main : MonoBehaviour// が継承しているオブジェク�
 				}
 		   	}
 		} 
-		// Escape closes any card not in state 2, including cards still at 0. In mode 1 that means
-		// jo, which has no active pair here.
+		// Escape puts back any card not in state 2, including cards still at 0. In mode 1 that
+		// means jo, which has no active pair here.
 		if(TicChoice != 2 && Input.GetKeyDown(KeyCode.Escape)){
 			rolejo1.collider.enabled = true;
 			roleti1.collider.enabled = true;
 			rolete1.collider.enabled = true;
 			ticard.GetComponent<Animator>().SetBool("tichose", false);
+			TicChoice = 2;
 		}
 
 		if(JocChoice != 2 && Input.GetKeyDown(KeyCode.Escape)){
@@ -206,6 +207,7 @@ public class rolep2main : MonoBehaviour// が継承しているオブジェク�
 			roleti1.collider.enabled = true;
 			rolete1.collider.enabled = true;
 			jocard.GetComponent<Animator>().SetBool("jchose", false);
+			JocChoice = 2;
 		}
 
 		if(TecChoice != 2 && Input.GetKeyDown(KeyCode.Escape)){
@@ -213,6 +215,7 @@ public class rolep2main : MonoBehaviour// が継承しているオブジェク�
 			roleti1.collider.enabled = true;
 			rolete1.collider.enabled = true;
 			tecard.GetComponent<Animator>().SetBool("techose", false);
+			TecChoice = 2;
 		}
 
 		// This uses GetKeyUp, so the same Escape press that put the last card back cannot also

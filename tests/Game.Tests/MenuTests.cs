@@ -92,9 +92,11 @@ public class MenuTests : Scene
 		Assert.True(Said("instantiate faceback(Clone) at (-3.20, 1.10, 2.20)"));
 		Engine.Call(card.gameObject, "reset");
 		Assert.False(Bool("jocard", "jchose") || Bool("jocard", "jback"));
-		PlayerOneBattle.SelectedMode = 0;
+		PlayerOneBattle.SelectedMode = 1;
 		Engine.Call(card.gameObject, "backjo");
 		Assert.Equal(new[] { 2f, 2f, 2f, 1f }, new[] { rolemain1.JoCardState, rolemain1.TiCardState, rolemain1.TeCardState, rolemain1.back });
+		Engine.Step();
+		Assert.True(Said("destroy faceback(Clone)"));
 		PlayerOneBattle.SelectedMode = 3;
 		rolep2main.JocChoice = rolep2main.TicChoice = 1;
 		Engine.Call(card.gameObject, "backjo");
@@ -103,6 +105,10 @@ public class MenuTests : Scene
 		Click(0, -4);
 		Assert.True(Bool("jocard", "jback") && main.rolejo1.collider.enabled);
 		Assert.Equal(2f, rolemain1.JoCardState);
+		Click(0, 0);
+		Escape();
+		Assert.True(rolemain1.JoCardState == 2 && !Bool("jocard", "jchose") && main.rolete1.collider.enabled);
+		Assert.False(Loaded("mode"));
 	}
 
 	[Theory]
@@ -138,6 +144,10 @@ public class MenuTests : Scene
 		Click(0, -4);
 		Assert.True(Bool("ticard", "tiback") && main.rolete1.collider.enabled);
 		Assert.Equal(1f, rolep2main.back);
+		Click(4, 0);
+		Escape();
+		Assert.True(rolep2main.TecChoice == 2 && !Bool("tecard", "techose") && main.roleti1.collider.enabled);
+		Assert.False(Loaded("rolebattle"));
 		Escape();
 		Assert.True(Loaded("rolebattle"));
 		Assert.Equal(0, PlayerOneBattle.SelectedMode);
