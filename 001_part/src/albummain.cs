@@ -67,6 +67,7 @@ public class albummain : MonoBehaviour
 		{
 			@ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			hits = Physics.RaycastAll(Camera.main.transform.position, @ray.direction, 1000f);
+			System.Array.Sort(hits, (a, b) => b.distance.CompareTo(a.distance));
 			Debug.DrawRay(Camera.main.transform.position, @ray.direction, new Color(255f, 0f, 0f, 255f));
 			for (int i = 0; i < hits.Length; i++)
 			{
@@ -76,8 +77,8 @@ public class albummain : MonoBehaviour
 					ball.transform.position = hit.point;
 				}
 			}
-			// hit holds the last element of the RaycastAll array, and that array has no set order,
-			// so the tag tested here depends on which collider came last.
+			// hit holds the last element of the RaycastAll array, sorted above so that it is the
+			// nearest collider.
 			if ((hit.collider.tag == "album1"))
 			{
 				album1texture2.renderer.enabled = true;

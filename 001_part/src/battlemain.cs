@@ -223,6 +223,8 @@ public class battlemain : MonoBehaviour
 			{
 				ray = Camera.main.ScreenPointToRay(Input.GetTouch(num).position);
 				hits = Physics.RaycastAll(Camera.main.transform.position, ray.direction, 1000f);
+				// Nearest last, so the menu checks below read the button in front of the screen.
+				System.Array.Sort(hits, (a, b) => b.distance.CompareTo(a.distance));
 				for (int i = 0; i < hits.Length; i++)
 				{
 					hit = hits[i];
@@ -247,7 +249,9 @@ public class battlemain : MonoBehaviour
 			}
 			num = (num + 1);
 		}
-		// The menu buttons test hit, which only the left-half touch raycast sets.
+		// The menu buttons test hit, which only the left-half touch raycast sets; before such a
+		// hit there is nothing to test.
+		if (hit.collider == null) return;
 		if (Input.GetMouseButton(0))
 		{
 			if ((hit.collider.tag == "gamestop"))

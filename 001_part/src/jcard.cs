@@ -118,17 +118,19 @@ public class jcard : MonoBehaviour
 		{
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			hits= Physics.RaycastAll (Camera.main.transform.position, ray.direction, 1000);
+			// Nothing under the pointer leaves nothing to act on; otherwise the nearest hit goes last,
+			// where the loop leaves it for the checks below.
+			if (hits.Length == 0) return;
+			System.Array.Sort(hits, (a, b) => b.distance.CompareTo(a.distance));
 
 			// The last hit in the array stays in hit after the loop, so the tag checks below test
-			// that one collider, not necessarily the nearest.
+			// that one collider, the nearest.
 			for(int i=0;i<hits.Length;i++)
 			{
 				hit = hits[i];			
 				if(hit.collider.tag=="screen")
 					ball.transform.position=hit.point;
 			}
-			// If the mouse has never hit anything, hit still holds its default and reading its
-			// collider tag will fail.
 			if(hit.collider.tag=="choserolejo")
 			{
 				// GetMouseButtonDown is true only on the press frame, so holding the button does

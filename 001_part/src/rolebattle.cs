@@ -36,6 +36,10 @@ public class rolebattle : MonoBehaviour {
         {
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             hits= Physics.RaycastAll (Camera.main.transform.position, ray.direction, 1000);
+            // Nothing under the pointer leaves nothing to act on; otherwise the nearest hit goes last,
+            // where the loop leaves it for the checks below.
+            if (hits.Length == 0) return;
+            System.Array.Sort(hits, (a, b) => b.distance.CompareTo(a.distance));
             
             for(int i=0;i<hits.Length;i++)
             {

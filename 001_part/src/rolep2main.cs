@@ -78,8 +78,12 @@ public class rolep2main : MonoBehaviour// が継承しているオブジェク�
             //レイの発射をします。  
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);  
             // RaycastAll gives no ordering, and the card checks below read only the last hit
-            // stored in the loop. With no hits at all, hit keeps its value from an earlier click.
+            // stored in the loop.
             hits = Physics.RaycastAll(Camera.main.transform.position,ray.direction,1000);  
+            // Nothing under the pointer leaves nothing to act on; otherwise the nearest hit goes last,
+            // where the loop leaves it for the checks below.
+            if (hits.Length == 0) return;
+            System.Array.Sort(hits, (a, b) => b.distance.CompareTo(a.distance));
             for(int i = 0;i < hits.Length;i++)  
             {  
                 hit = hits[i];  

@@ -205,6 +205,9 @@ public class LineBattleTests : Scene
 	{
 		LineBattle();
 		Engine.Run(152);
+		Press(25, 0);
+		Release();
+		Assert.DoesNotContain(Engine.Lines, l => l.Contains("exception"));
 		var b = main.gamestop1.transform.position;
 		Touch(b.x, b.y);
 		Engine.Run(2);
