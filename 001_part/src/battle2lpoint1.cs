@@ -82,8 +82,8 @@ public class battle2lpoint1 : MonoBehaviour {
 
         if(  other.tag == "ball")
         {
-            // Freezing the clock here keeps ht fixed for this hit, but nothing stops a later ball
-            // from grading again.
+            // Freezing the clock here keeps ht fixed for this hit; a miss or bad hit starts it
+            // again, so a later ball is graded at its own time.
             mytimescale = 0;
             (ht) = nt;
 
@@ -95,6 +95,7 @@ public class battle2lpoint1 : MonoBehaviour {
                 rightring.GetComponent<Animator>().SetBool("press",true);
 
               battlemain02.area1    ++;
+              mytimescale = 1;
                       
                     }
 
@@ -103,6 +104,7 @@ public class battle2lpoint1 : MonoBehaviour {
             if(  (0.5f < ht && ht < 0.7f) ||  (  1.3f  <  ht  && ht  < 1.5f  )    )  {
                 battlemain02.area5    -- ;
                 battlemain02.lbad++;
+                mytimescale = 1;
                                
                 coby = Instantiate(BadEffect,
                                          new Vector3(-8.83f, 4.14f,0),

@@ -79,7 +79,8 @@ public class battle2lpoint2 : MonoBehaviour {
 
         if(  other.tag == "ball")
         {
-             // After this, nt stops growing, so a second ball would be graded with the same ht.
+             // After this, nt stops growing until a miss or bad hit starts it again, so a second
+             // ball is graded at its own time.
              mytimescale = 0;
             (ht) = nt;
 
@@ -89,6 +90,7 @@ public class battle2lpoint2 : MonoBehaviour {
                 leftring.GetComponent<Animator>().SetBool("miss",true);
                 rightring.GetComponent<Animator>().SetBool("press",true);
                 battlemain02.area2    ++;
+                mytimescale = 1;
                       
                     }
 
@@ -97,6 +99,7 @@ public class battle2lpoint2 : MonoBehaviour {
             if(  (0.5f < ht && ht < 0.7f) ||  (  1.3f  <  ht  && ht  < 1.5f  )    )  {
                 battlemain02.area6    -- ;
                 battlemain02.lbad++;
+                mytimescale = 1;
 
               coby = Instantiate(BadEffect, new Vector3(-8.83f, 1.43f,0), new Quaternion(0,0,0,0)) as GameObject;
 

@@ -93,6 +93,7 @@ public class battle2lpoint3 : MonoBehaviour {
                 leftring.GetComponent<Animator>().SetBool("miss",true);
                 rightring.GetComponent<Animator>().SetBool("press",true);
                 battlemain02.area3    ++;
+                mytimescale = 1;
                       
                     }
 
@@ -101,6 +102,7 @@ public class battle2lpoint3 : MonoBehaviour {
             if(  (0.5f < ht && ht < 0.7f) ||  (  1.3f  <  ht  && ht  < 1.5f  )    )  {
                 battlemain02.area7    -- ;
                 battlemain02.lbad++;
+                mytimescale = 1;
                                
                 coby = Instantiate(BadEffect,
                                          new Vector3(-8.83f, -1.37f,0),

@@ -92,6 +92,7 @@ public class battle2lpoint4 : MonoBehaviour {
                 rightring.GetComponent<Animator>().SetBool("press",true);
 
               battlemain02.area4    ++;
+              mytimescale = 1;
                       
                     }
 
@@ -99,6 +100,7 @@ public class battle2lpoint4 : MonoBehaviour {
             if(  (0.5f < ht && ht < 0.7f) ||  (  1.3f  <  ht  && ht  < 1.5f  )    )  {
                 battlemain02.area8    -- ;
                 battlemain02.lbad++;
+                mytimescale = 1;
                                
                 coby = Instantiate(BadEffect,
                                          new Vector3(-8.83f, -4.22f,0),

@@ -65,8 +65,7 @@ public virtual void  OnTriggerEnter ( Collider  other  ){
 // holds the elapsed time at the moment of contact.
 if ( other .tag == "ball" )
 {
-// Once frozen, later contacts reuse the same ht, because nt never advances again after the first
-// ball touch.
+// A miss or bad contact starts the clock again, so a later contact is graded at its own time.
 mytimescale  = 0;
 ht  = nt ;
 // Grading windows in seconds: under 0.5 or over 1.5 scores a right-side lane point, 0.5–0.7 and
@@ -77,6 +76,7 @@ if (ht < 0.5f || ht > 1.5f)
 (( Animator )leftring .GetComponent(typeof( Animator ))).SetBool("press",true);
 (( Animator )rightring .GetComponent(typeof( Animator ))).SetBool("miss",true);
 battlemain02 . area8 ++;
+mytimescale  = 1;
 }
 // The bounds are strict, so a time of exactly 0.5, 0.7, 0.9, 1.1, 1.3 or 1.5 matches no branch and
 // changes no counter.
@@ -84,6 +84,7 @@ if ((0.5f < ht && ht < 0.7f )||(1.3f < ht && ht < 1.5f ))
 {
 battlemain02 . area4 --;
 battlemain02 . rbad ++;
+mytimescale  = 1;
 coby  = (GameObject ) Instantiate(BadEffect ,new Vector3(8.83f,-4.22f,0),new Quaternion(0,0,0,0));
 (( Animator )leftring .GetComponent(typeof( Animator ))).SetBool("miss",true);
 (( Animator )rightring .GetComponent(typeof( Animator ))).SetBool("press",true);

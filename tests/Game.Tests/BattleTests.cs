@@ -89,6 +89,23 @@ public class BattleTests : Scene
 		Assert.Equal(!landed, p.collider.enabled);
 	}
 
+	[Theory]
+	[InlineData(typeof(battle2lpoint3), 9)]
+	[InlineData(typeof(battle2lpoint3), 29)]
+	[InlineData(typeof(battle2rpoint4), 9)]
+	public void A_ring_missed_or_hit_badly_grades_a_later_contact_at_its_own_time(Type script, int first)
+	{
+		RingBattle();
+		float x = script == typeof(battle2rpoint4) ? 8.83f : -8.83f;
+		var p = Ring(script, x, -1.37f);
+		TouchFrom(first, x, -1.37f, 2);
+		Input.SetTouches();
+		Engine.Step();
+		TouchFrom(39, x, -1.37f, 2);
+		Assert.Equal(1, script == typeof(battle2rpoint4) ? battlemain02.rgood : battlemain02.lgood);
+		Assert.False(p.collider.enabled);
+	}
+
 	[Fact]
 	public void Ring_events_count_a_timeout_miss_close_the_ring_and_remove_it()
 	{
