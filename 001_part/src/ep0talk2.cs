@@ -107,9 +107,8 @@ public class ep0talk2 : MonoBehaviour {
 				Expression.SetBool("?", false);
 				talk.SetBool("p2", true);
 				sence.SetBool("w", true);
-				// Warning sound starts here; staying on this case while held replays Play each GUI
-				// call.
-				warning.audio.Play();
+				// Warning sound starts here, once; staying on this case while held does not restart it.
+				if (!warning.audio.isPlaying) warning.audio.Play();
 				break;
 
 			case 13:

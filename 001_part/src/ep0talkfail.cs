@@ -59,9 +59,9 @@ public class ep0talkfail : MonoBehaviour {
 
 				talk.SetBool("p2", true);
 				test.SetBool("X", true);
-				// Swaps the running clip for the fail sound; held clicks replay it each GUI call.
+				// Swaps the running clip for the fail sound, started once while the click is held.
 				same.audio.Stop();
-				fail.audio.Play();
+				if (!fail.audio.isPlaying) fail.audio.Play();
 				break;
 				
 			case 3:
