@@ -90,19 +90,17 @@ public class BattleTests : Scene
 	}
 
 	[Theory]
-	[InlineData(typeof(battle2lpoint3), 9)]
-	[InlineData(typeof(battle2lpoint3), 29)]
-	[InlineData(typeof(battle2rpoint4), 9)]
-	public void A_ring_missed_or_hit_badly_grades_a_later_contact_at_its_own_time(Type script, int first)
+	[InlineData(9)]
+	[InlineData(29)]
+	public void A_ring_missed_or_hit_badly_grades_a_later_contact_at_its_own_time(int first)
 	{
 		RingBattle();
-		float x = script == typeof(battle2rpoint4) ? 8.83f : -8.83f;
-		var p = Ring(script, x, -1.37f);
-		TouchFrom(first, x, -1.37f, 2);
+		var p = Ring(typeof(battle2lpoint4), -8.83f, -4.22f);
+		TouchFrom(first, -8.83f, -4.22f, 2);
 		Input.SetTouches();
 		Engine.Step();
-		TouchFrom(39, x, -1.37f, 2);
-		Assert.Equal(1, script == typeof(battle2rpoint4) ? battlemain02.rgood : battlemain02.lgood);
+		TouchFrom(39, -8.83f, -4.22f, 2);
+		Assert.Equal(1, battlemain02.lgood);
 		Assert.False(p.collider.enabled);
 	}
 

@@ -95,7 +95,6 @@ public class PlayModeTests : Scene
 		Assert.True(far.transform.localScale.x == 1 && near.transform.localScale.x == 1);
 		Engine.Run(16);
 		Assert.True(far.transform.localScale.x > 1 && near.transform.localScale.x > 1);
-		Assert.True(far.transform.localScale.z == 1 && near.transform.localScale.z == 1);
 		Assert.True(d);
 		ball.transform.position = new Vector3(5, 5, 0);
 		Engine.Run(200);

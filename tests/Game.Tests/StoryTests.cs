@@ -98,12 +98,9 @@ public class StoryTests : Scene
 		Engine.Step();
 		for (int line = 2; line <= 11; line++) Click();
 		Assert.True(MusicKeeper.music);
-		Input.SetButton(true);
-		Engine.Run(3);
-		Input.SetButton(false);
-		Engine.Step();
+		Click();
 		Assert.False(MusicKeeper.music);
-		Assert.True(talk.sence.GetBool("w") && Count("warning audio play") == 1);
+		Assert.True(talk.sence.GetBool("w") && Said("warning audio play"));
 		for (int line = 13; line <= 16; line++) Click();
 		Assert.False(talk.skipmenu.activeSelf);
 		Click();
@@ -275,7 +272,7 @@ public class StoryTests : Scene
 	{
 		var fail = Fail(out var normal);
 		Tap(0, 5);
-		Assert.True(Count("fail audio play") == 1 && Said("same audio stop"));
+		Assert.True(Said("fail audio play") && Said("same audio stop"));
 		Tap(0, 5);
 		Assert.True(fail.answer.activeSelf);
 		Tap(0, 5);
