@@ -174,7 +174,7 @@ static class Program
 			Console.WriteLine(line);
 		}
 		Console.WriteLine("--- statics");
-		foreach (var t in game.GetTypes().OrderBy(t => t.Name))
+		foreach (var t in game.GetTypes().Where(t => !t.Name.StartsWith("<")).OrderBy(t => t.Name))
 			foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.DeclaredOnly))
 			{
 				var value = f.GetValue(null);
