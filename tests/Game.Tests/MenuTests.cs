@@ -34,6 +34,8 @@ public class MenuTests : Scene
 	}
 
 	static void Click(float x, float y) { Press(x, y); Release(); }
+	/// <summary>A click whose ray meets no collider, the screen included: nothing may throw.</summary>
+	static void ClickOnNothing() { Click(25, 0); Assert.DoesNotContain(Engine.Lines, l => l.Contains("exception")); }
 	static bool Bool(string o, string name) { return Anim(GameObject.Find(o)).GetBool(name); }
 	static void Escape() { Input.PressKey(KeyCode.Escape); Engine.Step(); Engine.Step(); }
 
@@ -43,8 +45,7 @@ public class MenuTests : Scene
 		var main = Roles<rolemain>();
 		var slots = Obj("slots").AddComponent<RoleSlotController>();
 		slots.roleti1 = main.roleti1; slots.rolejo1 = main.rolejo1; slots.rolete1 = main.rolete1;
-		Click(25, 0);
-		Assert.DoesNotContain(Engine.Lines, l => l.Contains("exception"));
+		ClickOnNothing();
 		Click(-4, 0);
 		Assert.Equal(new[] { 1f, 2f, 2f, 0f }, new[] { rolemain.TiCardState, rolemain.JoCardState, rolemain.TeCardState, rolemain.back });
 		Assert.True(Bool("ticard", "tichose") && main.roleti2.renderer.enabled && !main.roleti1.renderer.enabled);
@@ -78,8 +79,7 @@ public class MenuTests : Scene
 		card.jocard = main.jocard; card.rolejo1 = main.rolejo1; card.roleti1 = main.roleti1; card.rolete1 = main.rolete1;
 		card.jonormal1 = Prefab("face1"); card.jonormal2 = Prefab("face2"); card.joback = Prefab("faceback"); card.jochose = Prefab("facechose");
 		card.ball = main.ball;
-		Click(25, 0);
-		Assert.DoesNotContain(Engine.Lines, l => l.Contains("exception"));
+		ClickOnNothing();
 		Click(0, 0);
 		Assert.True(Bool("jocard", "jchose") && rolemain1.JoCardState == 1);
 		Engine.Call(card.gameObject, "jonormalRandom");
@@ -125,8 +125,7 @@ public class MenuTests : Scene
 		var c = Obj("card").AddComponent(card);
 		foreach (var f in card.GetFields().Where(f => f.FieldType == typeof(GameObject)))
 			f.SetValue(c, f.Name == "ball" ? main.ball : f.Name.StartsWith("role") ? GameObject.Find(f.Name) : f.Name.EndsWith("AnimatorObject") ? GameObject.Find(who + "card") : Prefab(f.Name));
-		Click(25, 0);
-		Assert.DoesNotContain(Engine.Lines, l => l.Contains("exception"));
+		ClickOnNothing();
 		Click(x, 4);
 		Assert.Equal(mode, PlayerOneBattle.SelectedMode);
 		Assert.True(Engine.Lines.Exists(l => l.Contains("instantiate " + who + "chose(Clone)")));
@@ -142,8 +141,7 @@ public class MenuTests : Scene
 		var main = Roles<rolep2main>();
 		Assert.Equal(0f, main.rolejo1.renderer.material.color.a);
 		Assert.False(main.rolejo1.collider.isTrigger);
-		Click(25, 0);
-		Assert.DoesNotContain(Engine.Lines, l => l.Contains("exception"));
+		ClickOnNothing();
 		Click(0, 0);
 		Assert.Equal(0f, rolep2main.JocChoice);
 		Click(-4, 0);
@@ -182,8 +180,7 @@ public class MenuTests : Scene
 
 		Engine.Reset();
 		Roles(screen);
-		Click(25, 0);
-		Assert.DoesNotContain(Engine.Lines, l => l.Contains("exception"));
+		ClickOnNothing();
 		Escape();
 		Assert.True(Loaded("mode"));
 	}
