@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Start and Update are empty; its other part (002_part) removes the object when a "ball" enters.
+/// Start and Update are empty; its other part (destroyline.Trigger.cs) removes the object when a "ball" enters.
 /// </summary>
 public partial class destroyline : MonoBehaviour
 {
