@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class battlesp9 : MonoBehaviour 
+{
+	
+	public virtual void  Start (){
+	}
+	
+	// Update is called once per frame
+	public virtual void  Update (){
+	}
+
+	public virtual void  ActivateArea (){
+	battlemain02 . area1  = 4;
+}
+
+	public virtual void  Main (){
+	}
+}
