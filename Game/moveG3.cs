@@ -16,46 +16,38 @@ public class moveG3 : MonoBehaviour {
 
 	// Use this for initialization
 	public virtual void Start () {
-		Renderer mushroomsRenderer = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
+		Renderer _renderer = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
 		Vector3 tempPosition = transform.position;
-		int new_x;
-		tempPosition.x = ( new_x=(-2));
+		tempPosition.x = -2;
 		transform.position = tempPosition;
-		int new_y;
-		tempPosition.y = ( new_y=(0));
+		tempPosition.y = 0;
 		transform.position = tempPosition;
-		int new_z;
 		// Start depth 30 at 1 unit/s: visible after 25 s at z 5, white at z 1 after 29 s,
 		// destroyed at z 0 after 30 s.
-		tempPosition.z = ( new_z=(30));
+		tempPosition.z = 30;
 		transform.position = tempPosition;
 
 		gameObject.renderer.enabled = true;
 
-		Color tempColor = mushroomsRenderer.material.color;
-		float new_r;
-		tempColor.r = ( new_r=(0.5f));
-		mushroomsRenderer.material.color = tempColor;
+		Color tempColor = _renderer.material.color;
+		tempColor.r = 0.5f;
+		_renderer.material.color = tempColor;
 
-		float new_g;
-		tempColor.g = ( new_g=(0.5f));
-		mushroomsRenderer.material.color = tempColor;
+		tempColor.g = 0.5f;
+		_renderer.material.color = tempColor;
 
-		float new_b;
-		tempColor.b = ( new_b=(0.5f));
-		mushroomsRenderer.material.color = tempColor;
+		tempColor.b = 0.5f;
+		_renderer.material.color = tempColor;
 
 		transform.localScale = new Vector3 (0.05f,0.05f,(1));	
 	}
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		Renderer mushroomsRenderer = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
-		float Tmpz = transform.position.z - (1 * Time.deltaTime);
-		Vector3 tempPositionTmpz = transform.position;
-		float new_z;
-		tempPositionTmpz.z = ( new_z=(Tmpz));
-		transform.position = tempPositionTmpz;
+		Renderer _renderer = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
+		Vector3 tempPosition = transform.position;
+		tempPosition.z = transform.position.z - (1 * Time.deltaTime);
+		transform.position = tempPosition;
 		// Hidden every frame and shown again only once z reaches 5, so the marker stays invisible
 		// while far off.
 		gameObject.renderer.enabled = false;
@@ -68,28 +60,20 @@ public class moveG3 : MonoBehaviour {
 		// Alpha rises per frame, not per second: 50/255 ≈ 0.20 at start, 100/255 ≈ 0.39 after 100
 		// frames, so fade speed depends on frame rate.
 		alpha += 0.5f;
-		float myalpha;
-		Color tempColor = mushroomsRenderer.material.color;
-		myalpha = (alpha/255);
-		float new_a;
-		tempColor.a = ( new_a=(myalpha));
-		mushroomsRenderer.material.color = tempColor;
+		Color tempColor = _renderer.material.color;
+		tempColor.a = alpha/255;
+		_renderer.material.color = tempColor;
 			
 		if ((transform.position.z <= 2 ))
 		{
 			if ((transform.position.z <= 1 ))
 			{
-				{
-					int new_r;
-					tempColor.r =( new_r = (1));
-					mushroomsRenderer.material.color = tempColor;
-				}
-				int new_g;
-				tempColor.g =( new_g = (1));
-				mushroomsRenderer.material.color = tempColor;
-				int new_b;
-				tempColor.b =( new_b = (1));
-				mushroomsRenderer.material.color = tempColor;
+				tempColor.r = 1;
+				_renderer.material.color = tempColor;
+				tempColor.g = 1;
+				_renderer.material.color = tempColor;
+				tempColor.b = 1;
+				_renderer.material.color = tempColor;
 			}
 			if ((transform.position.z <= 0 ))
 			{

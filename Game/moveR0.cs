@@ -14,23 +14,23 @@ public class moveR0 : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        var oo = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
+        var _renderer = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
         var pos = transform.position;
         pos.x = 2;
         pos.y = 0;
         pos.z = 10;
         transform.position = pos;
         gameObject.renderer.enabled = true;
-        var color = oo.material.color;
+        var color = _renderer.material.color;
         color.r = 0.5f;
         color.g = 0.5f;
         color.b = 0.5f;
-        oo.material.color = color;
+        _renderer.material.color = color;
         transform.localScale = new Vector3(0.05f,0.05f,1);
     }
     public virtual void Update()
     {
-        var oo = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
+        var _renderer = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
         var pos = transform.position;
         // Depth drops 1 unit per second regardless of frame rate, which is what keys the hit
         // window to time rather than frames.
@@ -48,18 +48,18 @@ public class moveR0 : MonoBehaviour
         // Alpha grows per frame, not per second, so fade speed depends on frame rate; at 60 fps it
         // goes from 50/255 to full in about 7 seconds.
         alpha = alpha +0.5f;
-        var color = oo.material.color;
+        var color = _renderer.material.color;
         color.a = alpha /255;
-        oo.material.color = color;
+        _renderer.material.color = color;
         if (transform.position.z <= 2)
         {
             if (transform.position.z <= 1)
             {
-                color = oo.material.color;
+                color = _renderer.material.color;
                 color.r = 1;
                 color.g = 1;
                 color.b = 1;
-                oo.material.color = color;
+                _renderer.material.color = color;
             }
             if (transform.position.z <= 0)
             {
