@@ -26,15 +26,15 @@ public class Gline : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Vector3 vector = line1.transform.position;
-		vector.x = -8;
-		line1.transform.position = vector;
-		Vector3 vector5 = line2.transform.position;
-		vector5.x = 8;
-		line2.transform.position = vector5;
-		Vector3 vector10 = line3.transform.localScale;
-		vector10.x = 0;
-		line3.transform.localScale = vector10;
+		Vector3 position = line1.transform.position;
+		position.x = -8;
+		line1.transform.position = position;
+		Vector3 position2 = line2.transform.position;
+		position2.x = 8;
+		line2.transform.position = position2;
+		Vector3 scale = line3.transform.localScale;
+		scale.x = 0;
+		line3.transform.localScale = scale;
 	}
 
 	public virtual void Update()
@@ -49,20 +49,17 @@ public class Gline : MonoBehaviour
 			if (!((line2.transform.position.x > 4.23f)))
 			{
 				lineSpeed = 0f;
-				float num = line1.transform.renderer.material.color.a - (2 * Time.deltaTime);
 				Color color = line1.transform.renderer.material.color;
-				color.a = num;
+				color.a = color.a - (2 * Time.deltaTime);
 				line1.transform.renderer.material.color = color;
-				float num4 = line2.transform.renderer.material.color.a - (2 * Time.deltaTime);
-				Color color5 = line2.transform.renderer.material.color;
-				color5.a = num4;
-				line2.transform.renderer.material.color = color5;
+				Color color2 = line2.transform.renderer.material.color;
+				color2.a = color2.a - (2 * Time.deltaTime);
+				line2.transform.renderer.material.color = color2;
 				line1.collider.enabled = false;
 				line2.collider.enabled = false;
-				float num9 = line3.transform.localScale.x + (1.5f * Time.deltaTime);
-				Vector3 vector = line3.transform.localScale;
-				vector.x = num9;
-				line3.transform.localScale = vector;
+				Vector3 scale = line3.transform.localScale;
+				scale.x = scale.x + (1.5f * Time.deltaTime);
+				line3.transform.localScale = scale;
 				// When the alpha reaches zero the object is destroyed and the spawner's newline
 				// flag is cleared.
 				if (!(line1.transform.renderer.material.color.a > 0))

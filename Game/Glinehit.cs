@@ -41,18 +41,15 @@ public class Glinehit : MonoBehaviour
 		// cannot be caught twice.
 		if ((check2 == 1))
 		{
-			float num = line1.transform.renderer.material.color.a - (2 * Time.deltaTime);
 			Color color = line1.transform.renderer.material.color;
-			color.a = num;
+			color.a = color.a - (2 * Time.deltaTime);
 			line1.transform.renderer.material.color = color;
-			float num4 = line2.transform.renderer.material.color.a - (2 * Time.deltaTime);
-			Color color5 = line2.transform.renderer.material.color;
-			color5.a = num4;
-			line2.transform.renderer.material.color = color5;
-			float num9 = line3.transform.localScale.x + (1.5f * Time.deltaTime);
-			Vector3 vector = line3.transform.localScale;
-			vector.x = num9;
-			line3.transform.localScale = vector;
+			Color color2 = line2.transform.renderer.material.color;
+			color2.a = color2.a - (2 * Time.deltaTime);
+			line2.transform.renderer.material.color = color2;
+			Vector3 scale = line3.transform.localScale;
+			scale.x = scale.x + (1.5f * Time.deltaTime);
+			line3.transform.localScale = scale;
 			if (!(line1.transform.renderer.material.color.a > 0))
 			{
 				Component.Destroy(this.gline);

@@ -80,27 +80,24 @@ public class PlayerOneBattle : MonoBehaviour
             {
                 // Each point moves the gauge 0.15 times mp, e.g. 0.45 in mode 2; from -4, three
                 // points reach -2.65, which is past -3.15.
-                float newX = hp1.transform.position.x +0.15f *mp;
                 var pos = hp1.transform.position;
-                pos.x = newX;
+                pos.x = pos.x +0.15f *mp;
                 hp1.transform.position = pos;
                 battlemain.LastGoalPlayer = 0;
                 // Once past -3.15 the first gauge snaps to -3 and further points go to the second
                 // gauge.
                 if (hp1.transform.position.x >= -3.15f)
                 {
-                    int fullX = -3;
                     var fullPos = hp1.transform.position;
-                    fullPos.x = fullX;
+                    fullPos.x = -3;
                     hp1.transform.position = fullPos;
                     mp2 = 1;
                 }
             }
             else
             {
-                float newX = hp2.transform.position.x +0.15f * mp;
                 var pos = hp2.transform.position;
-                pos.x = newX;
+                pos.x = pos.x +0.15f * mp;
                 hp2.transform.position = pos;
                 battlemain.LastGoalPlayer=0;
                 // A full second gauge flags a hit, then both gauges return to -4 and filling
@@ -109,13 +106,11 @@ public class PlayerOneBattle : MonoBehaviour
                 {
                     battlemain.playerhit = 1;
                     mp2 = 0;
-                    int resetX1 = -4;
                     var resetPos1 = hp1.transform.position;
-                    resetPos1.x = resetX1;
+                    resetPos1.x = -4;
                     hp1.transform.position = resetPos1;
-                    int resetX2 = -4;
                     var resetPos2 = hp2.transform.position;
-                    resetPos2.x = resetX2;
+                    resetPos2.x = -4;
                     hp2.transform.position = resetPos2;
                 }
             }

@@ -107,29 +107,27 @@ public class battlemain : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		int num = PlayerOneBattle.SelectedMode;
-		if ((num == 1))
+		if (PlayerOneBattle.SelectedMode == 1)
 		{
 			p1at = 2;
 		}
-		else if ((num == 2))
+		else if (PlayerOneBattle.SelectedMode == 2)
 		{
 			p1at = 1;
 		}
-		else if ((num == 3))
+		else if (PlayerOneBattle.SelectedMode == 3)
 		{
 			p1at = 3;
 		}
-		int num2 = Player2Controller.effectChoice;
-		if ((num2 == 1))
+		if (Player2Controller.effectChoice == 1)
 		{
 			p2at = 2;
 		}
-		else if ((num2 == 2))
+		else if (Player2Controller.effectChoice == 2)
 		{
 			p2at = 1;
 		}
-		else if ((num2 == 3))
+		else if (Player2Controller.effectChoice == 3)
 		{
 			p2at = 3;
 		}
@@ -166,18 +164,16 @@ public class battlemain : MonoBehaviour
 		// 0.25 per point of p2at. For example, p1at 3 gives a shift of 0.75.
 		if ((playerhit == 1))
 		{
-			float num = (lifeball.transform.position.x + (0.25f * p1at));
-			Vector3 vector3 = lifeball.transform.position;
-			vector3.x = num;
-			lifeball.transform.position = vector3;
+			Vector3 position = lifeball.transform.position;
+			position.x = position.x + (0.25f * p1at);
+			lifeball.transform.position = position;
 			playerhit = 0;
 		}
 		if ((playerhit == 2))
 		{
-			float num2 = (lifeball.transform.position.x - (0.25f * p2at));
-			Vector3 vector7 = lifeball.transform.position;
-			vector7.x = num2;
-			lifeball.transform.position = vector7;
+			Vector3 position = lifeball.transform.position;
+			position.x = position.x - (0.25f * p2at);
+			lifeball.transform.position = position;
 			playerhit = 0;
 		}
 		// Time stops only if the ball's x lands exactly on 3 or -3.
@@ -214,14 +210,14 @@ public class battlemain : MonoBehaviour
 			Time.timeScale = 1f;
 			stop = 1;
 		}
-		int num = 0;
+		int touchIndex = 0;
 		// Touches left of centre move ball and touches right of centre move ball1. A touch exactly
 		// on the centre line moves neither.
-		while ((num < Input.touchCount))
+		while ((touchIndex < Input.touchCount))
 		{
-			if ((Input.GetTouch(num).position.x < (Screen.width / 2)))
+			if ((Input.GetTouch(touchIndex).position.x < (Screen.width / 2)))
 			{
-				ray = Camera.main.ScreenPointToRay(Input.GetTouch(num).position);
+				ray = Camera.main.ScreenPointToRay(Input.GetTouch(touchIndex).position);
 				hits = Physics.RaycastAll(Camera.main.transform.position, ray.direction, 1000f);
 				// Nearest last, so the menu checks below read the button in front of the screen.
 				System.Array.Sort(hits, (a, b) => b.distance.CompareTo(a.distance));
@@ -234,9 +230,9 @@ public class battlemain : MonoBehaviour
 					}
 				}
 			}
-			if ((Input.GetTouch(num).position.x > (Screen.width / 2)))
+			if ((Input.GetTouch(touchIndex).position.x > (Screen.width / 2)))
 			{
-				ray1 = Camera.main.ScreenPointToRay(Input.GetTouch(num).position);
+				ray1 = Camera.main.ScreenPointToRay(Input.GetTouch(touchIndex).position);
 				hits1 = Physics.RaycastAll(Camera.main.transform.position, ray1.direction, 1000f);
 				for (int i = 0; i < hits1.Length; i++)
 				{
@@ -247,7 +243,7 @@ public class battlemain : MonoBehaviour
 					}
 				}
 			}
-			num = (num + 1);
+			touchIndex = (touchIndex + 1);
 		}
 		// The menu buttons test hit, which only the left-half touch raycast sets; before such a
 		// hit there is nothing to test.
