@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 
 /// <summary>
@@ -6,20 +7,20 @@ using System;
 /// two scores, and publishes their x positions for the projectile scripts.
 /// </summary>
 [Serializable]
-public class Player2Controller : UnityEngine.MonoBehaviour {
+public class Player2Controller : MonoBehaviour {
     public static int effectChoice;
-    public UnityEngine.GameObject JoCharacter;
-    public UnityEngine.GameObject TeCharacter;
-    public UnityEngine.GameObject TiCharacter;
+    public GameObject JoCharacter;
+    public GameObject TeCharacter;
+    public GameObject TiCharacter;
     int mp;
     int mp2;
-    public UnityEngine.GameObject HpOne;
-    public UnityEngine.GameObject HpTwo;
+    public GameObject HpOne;
+    public GameObject HpTwo;
     public static int p2miss;
     public static int GetCount;
     public static float Hp1PositionX;
     public static float Hp2PositionX;
-    UnityEngine.GameObject coby;
+    GameObject coby;
     /// <summary>
     /// Awake runs before any Start, so the unused characters are destroyed before the first frame;
     /// effectChoice has to be set beforehand.
@@ -59,35 +60,25 @@ public class Player2Controller : UnityEngine.MonoBehaviour {
         if ((battlemain.LastGoalPlayer == 2)) {
             // mp2 chooses the bar: 0 drains HpOne and 1 drains HpTwo.
             if ((this.mp2 == 0)) {
-                UnityEngine.Vector3 temp_Vector3_Set = new UnityEngine.Vector3(this.HpOne.transform.position.x - (0.15f * this.mp), this.HpOne.transform.position.y, this.HpOne.transform.position.z);
-                UnityEngine.Transform temp_Transform_Set = this.HpOne.transform;
-                temp_Transform_Set.position = temp_Vector3_Set;
+                this.HpOne.transform.position = new Vector3(this.HpOne.transform.position.x - (0.15f * this.mp), this.HpOne.transform.position.y, this.HpOne.transform.position.z);
                 // Clearing the flag makes each goal count once.
                 battlemain.LastGoalPlayer = 0;
                 // When HpOne reaches 3.15 or less it is set to 3.1 and the damage moves over to
                 // HpTwo.
                 if (!(this.HpOne.transform.position.x > 3.15f)) {
-                    UnityEngine.Vector3 temp_Vector3_Set2 = new UnityEngine.Vector3(3.1f, this.HpOne.transform.position.y, this.HpOne.transform.position.z);
-                    UnityEngine.Transform temp_Transform_Set2 = this.HpOne.transform;
-                    temp_Transform_Set2.position = temp_Vector3_Set2;
+                    this.HpOne.transform.position = new Vector3(3.1f, this.HpOne.transform.position.y, this.HpOne.transform.position.z);
                     this.mp2 = 1;
                 }
             } else {
-                UnityEngine.Vector3 temp_Vector3_Set3 = new UnityEngine.Vector3(this.HpTwo.transform.position.x - (0.15f * this.mp), this.HpTwo.transform.position.y, this.HpTwo.transform.position.z);
-                UnityEngine.Transform temp_Transform_Set3 = this.HpTwo.transform;
-                temp_Transform_Set3.position = temp_Vector3_Set3;
+                this.HpTwo.transform.position = new Vector3(this.HpTwo.transform.position.x - (0.15f * this.mp), this.HpTwo.transform.position.y, this.HpTwo.transform.position.z);
                 battlemain.LastGoalPlayer = 0;
                 // When HpTwo also reaches 3.15 or less, the round ends: the hit is flagged, both
                 // bars go back to x=4 and HpOne takes damage again.
                 if (!(this.HpTwo.transform.position.x > 3.15f)) {
                     battlemain.playerhit = 2;
                     this.mp2 = 0;
-                    UnityEngine.Vector3 temp_Vector3_Set4 = new UnityEngine.Vector3(4, this.HpOne.transform.position.y, this.HpOne.transform.position.z);
-                    UnityEngine.Transform temp_Transform_Set4 = this.HpOne.transform;
-                    temp_Transform_Set4.position = temp_Vector3_Set4;
-                    UnityEngine.Vector3 temp_Vector3_Set5 = new UnityEngine.Vector3(4, this.HpTwo.transform.position.y, this.HpTwo.transform.position.z);
-                    UnityEngine.Transform temp_Transform_Set5 = this.HpTwo.transform;
-                    temp_Transform_Set5.position = temp_Vector3_Set5;
+                    this.HpOne.transform.position = new Vector3(4, this.HpOne.transform.position.y, this.HpOne.transform.position.z);
+                    this.HpTwo.transform.position = new Vector3(4, this.HpTwo.transform.position.y, this.HpTwo.transform.position.z);
                 }
             }
         }

@@ -1,8 +1,9 @@
 using System;
+using UnityEngine;
 
 
 [Serializable]
-public class ready : UnityEngine.MonoBehaviour {
+public class ready : MonoBehaviour {
     public virtual void Start (){
     }
 
@@ -10,7 +11,7 @@ public class ready : UnityEngine.MonoBehaviour {
     }
 
     public virtual void start (){
-        UnityEngine.Time.timeScale = 1;
+        Time.timeScale = 1;
     }
 
     /// <summary>
@@ -18,11 +19,11 @@ public class ready : UnityEngine.MonoBehaviour {
     /// frame.
     /// </summary>
     public virtual void StopTime (){
-        UnityEngine.Time.timeScale = 0;
+        Time.timeScale = 0;
     }
 
     public virtual void reseum (){
-        UnityEngine.Time.timeScale = 1;
+        Time.timeScale = 1;
     }
 
     public virtual void Main (){}

@@ -1,18 +1,19 @@
 using System;
+using UnityEngine;
 
 /// <summary>
 /// Picks a random idle attack for the te fighter and freezes its Animator when the game is over.
 /// </summary>
 [Serializable]
-public class tenormal : UnityEngine.MonoBehaviour {
+public class tenormal : MonoBehaviour {
     public int tenormal1;
-    public UnityEngine.GameObject tebattle;
+    public GameObject tebattle;
     public virtual void Start (){
     }
 
     public virtual void Update (){
         if ((battlemain.gameover == 1)) {
-            ((UnityEngine.Behaviour)((UnityEngine.Animator)this.tebattle.GetComponent(typeof(UnityEngine.Animator)))).enabled = false;
+            ((Animator)this.tebattle.GetComponent(typeof(Animator))).enabled = false;
         }
     }
 
@@ -28,11 +29,11 @@ public class tenormal : UnityEngine.MonoBehaviour {
     public virtual void teplay (){
         if (((this.tenormal1 == 1) 
                     || (this.tenormal1 == 3))) {
-            ((UnityEngine.Animator)this.tebattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal1", true);
+            ((Animator)this.tebattle.GetComponent(typeof(Animator))).SetBool("normal1", true);
         }
         if (((this.tenormal1 == 2) 
                     || (this.tenormal1 == 4))) {
-            ((UnityEngine.Animator)this.tebattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal2", true);
+            ((Animator)this.tebattle.GetComponent(typeof(Animator))).SetBool("normal2", true);
         }
     }
 
@@ -41,9 +42,9 @@ public class tenormal : UnityEngine.MonoBehaviour {
     /// choice so teplay does nothing until teRandom runs again.
     /// </summary>
     public virtual void reset (){
-        ((UnityEngine.Animator)this.tebattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal1", false);
-        ((UnityEngine.Animator)this.tebattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal2", false);
-        ((UnityEngine.Animator)this.tebattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal3", false);
+        ((Animator)this.tebattle.GetComponent(typeof(Animator))).SetBool("normal1", false);
+        ((Animator)this.tebattle.GetComponent(typeof(Animator))).SetBool("normal2", false);
+        ((Animator)this.tebattle.GetComponent(typeof(Animator))).SetBool("normal3", false);
         this.tenormal1 = 0;
     }
 

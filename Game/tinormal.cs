@@ -1,15 +1,16 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class tinormal : UnityEngine.MonoBehaviour {
+public class tinormal : MonoBehaviour {
     public int tinormal1;
-    public UnityEngine.GameObject tibattle;
+    public GameObject tibattle;
     public virtual void Start (){
     }
 
     public virtual void Update (){
         if ((battlemain.gameover == 1)) {
-            ((UnityEngine.Behaviour)((UnityEngine.Animator)this.tibattle.GetComponent(typeof(UnityEngine.Animator)))).enabled = false;
+            ((Animator)this.tibattle.GetComponent(typeof(Animator))).enabled = false;
         }
     }
 
@@ -23,11 +24,11 @@ public class tinormal : UnityEngine.MonoBehaviour {
     public virtual void tiplay (){
         if (((this.tinormal1 == 1) 
                     || (this.tinormal1 == 3))) {
-            ((UnityEngine.Animator)this.tibattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal1", true);
+            ((Animator)this.tibattle.GetComponent(typeof(Animator))).SetBool("normal1", true);
         }
         if (((this.tinormal1 == 2) 
                     || (this.tinormal1 == 4))) {
-            ((UnityEngine.Animator)this.tibattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal2", true);
+            ((Animator)this.tibattle.GetComponent(typeof(Animator))).SetBool("normal2", true);
         }
     }
 
@@ -35,9 +36,9 @@ public class tinormal : UnityEngine.MonoBehaviour {
     /// Clears every idle flag and zeroes the choice, so tiplay stays silent until tiRandom runs.
     /// </summary>
     public virtual void reset (){
-        ((UnityEngine.Animator)this.tibattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal1", false);
-        ((UnityEngine.Animator)this.tibattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal2", false);
-        ((UnityEngine.Animator)this.tibattle.GetComponent(typeof(UnityEngine.Animator))).SetBool("normal3", false);
+        ((Animator)this.tibattle.GetComponent(typeof(Animator))).SetBool("normal1", false);
+        ((Animator)this.tibattle.GetComponent(typeof(Animator))).SetBool("normal2", false);
+        ((Animator)this.tibattle.GetComponent(typeof(Animator))).SetBool("normal3", false);
         this.tinormal1 = 0;
     }
 
