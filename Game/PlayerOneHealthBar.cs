@@ -4,11 +4,11 @@ using UnityEngine;
 [Serializable]
 public class PlayerOneHealthBar : MonoBehaviour
 {
-	private int Scale02;
+	private int widthStep;
 
 	public PlayerOneHealthBar()
 	{
-		Scale02 = 50;
+		widthStep = 50;
 	}
 
 	public virtual void Start()
@@ -24,7 +24,7 @@ public class PlayerOneHealthBar : MonoBehaviour
 	{
 		if ((PlayerTwoMeter.Play2Attack1 == 1))
 		{
-			transform.localScale = transform.localScale - new Vector3(Scale02, 0f, 0f);
+			transform.localScale = transform.localScale - new Vector3(widthStep, 0f, 0f);
 			PlayerTwoMeter.Play2Attack1 = 0;
 		}
 	}

@@ -4,11 +4,11 @@ using UnityEngine;
 [Serializable]
 public class PlayerTwoHealthBar : MonoBehaviour
 {
-	private int Scale02;
+	private int widthStep;
 
 	public PlayerTwoHealthBar()
 	{
-		Scale02 = 50;
+		widthStep = 50;
 	}
 
 	public virtual void Start()
@@ -24,7 +24,7 @@ public class PlayerTwoHealthBar : MonoBehaviour
 	{
 		if ((PlayerOneMeter.Play1Attack1 == 1))
 		{
-			transform.localScale = transform.localScale - new Vector3(Scale02, 0f, 0f);
+			transform.localScale = transform.localScale - new Vector3(widthStep, 0f, 0f);
 			PlayerOneMeter.Play1Attack1 = 0;
 		}
 	}

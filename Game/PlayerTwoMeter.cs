@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class PlayerTwoMeter : MonoBehaviour
 {
-	private int Scale02;
+	private int widthStep;
 
 	[NonSerialized]
 	public static int Play2Attack1;
@@ -17,7 +17,7 @@ public class PlayerTwoMeter : MonoBehaviour
 
 	public PlayerTwoMeter()
 	{
-		Scale02 = 255;
+		widthStep = 255;
 	}
 
 	public virtual void Start()
@@ -36,7 +36,7 @@ public class PlayerTwoMeter : MonoBehaviour
 	{
 		if ((touchpos.LineTouchState == 2))
 		{
-			transform.localScale = transform.localScale + new Vector3(Scale02, 0f, 0f);
+			transform.localScale = transform.localScale + new Vector3(widthStep, 0f, 0f);
 			touchpos.LineTouchState = 0;
 		}
 		// The exact compare holds because the width only moves in steps of 255 from 0. Two catches
