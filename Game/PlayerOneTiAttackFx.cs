@@ -21,8 +21,8 @@ public class PlayerOneTiAttackFx : MonoBehaviour
     }
 
     /// <summary>
-    /// Checks every frame, so an effect is spawned each frame while the gauge stays past its
-    /// threshold.
+    /// Checks every frame, and spawns an effect once its gauge is past its threshold while no copy
+    /// of it is alive.
     /// </summary>
     public virtual void Update()
     {

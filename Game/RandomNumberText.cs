@@ -1,11 +1,11 @@
 using UnityEngine;
 
+/// <summary>
+/// Shows a random 0-998 for 3 s, then settles on a fixed value.
+/// </summary>
 [System.Serializable]
 public class RandomNumberText : MonoBehaviour
 {
-    /// <summary>
-    /// Shows a random 0-998 for 3 s, then settles on a fixed value.
-    /// </summary>
     private float nt;
     private float bt;
 
