@@ -19,8 +19,8 @@ public class RayTest01 : MonoBehaviour
 			if(Physics.Raycast(ray, out hit))
 			{
 				Debug.DrawLine(ray.origin, hit.point);
-				GameObject gameOj = hit.collider.gameObject;
-				Debug.Log ( " click object name is " + gameOj.name);
+				GameObject hitObject = hit.collider.gameObject;
+				Debug.Log ( " click object name is " + hitObject.name);
 			}
 		}
 	}

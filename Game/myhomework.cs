@@ -14,7 +14,7 @@ public class myhomework : MonoBehaviour
 	float k1,k2,k3,k4,q1,q2,q3,q4;
 	void Start ()
 	{
-	  	// Runs again every frame, restarting from the same start values.
+	  	// Runs once; Update restarts every frame from these same start values.
 	  	PXs = new float[102];
 		Xs = new float[102];
 		PYs = new float[102];
