@@ -65,10 +65,10 @@ public class albummain : MonoBehaviour
 	{
 		if (Input.GetMouseButton(0))
 		{
-			@ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			hits = Physics.RaycastAll(Camera.main.transform.position, @ray.direction, 1000f);
+			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			hits = Physics.RaycastAll(Camera.main.transform.position, ray.direction, 1000f);
 			System.Array.Sort(hits, (a, b) => b.distance.CompareTo(a.distance));
-			Debug.DrawRay(Camera.main.transform.position, @ray.direction, new Color(255f, 0f, 0f, 255f));
+			Debug.DrawRay(Camera.main.transform.position, ray.direction, new Color(255f, 0f, 0f, 255f));
 			for (int i = 0; i < hits.Length; i++)
 			{
 				hit = hits[i];
