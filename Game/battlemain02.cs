@@ -123,39 +123,33 @@ area6  = 0;
 area7  = 0;
 area8  = 0;
 
-int hp1xx1;
 Vector3 hp1scale; 
 
 // Health starts at 1 on a 0–2 range, so both bars begin at half of their maximum width.
-hp1xx1  = (int)(HealthLeft  = 1);
+HealthLeft  = 1;
 
 hp1scale  = HealthBarLeft .transform.localScale;
-hp1scale .x = hp1xx1;
+hp1scale .x = HealthLeft;
 HealthBarLeft .transform.localScale = hp1scale;
 
-int hp2xt;
 Vector3 hp2scale; 
 
-hp2xt  = (int)(HealthRight  = 1);
+HealthRight  = 1;
 hp2scale  = HealthBarRight .transform.localScale;
-hp2scale .x = hp2xt;
+hp2scale .x = HealthRight;
 HealthBarRight .transform.localScale = hp2scale;
 
 
-int hp1xxt;
 Vector3 hp11scale; 
 
-hp1xxt  = (int)(HealthLeft  = 1);
 hp11scale  = HealthBarLeftBack .transform.localScale;
-hp11scale .x = hp1xxt;
+hp11scale .x = HealthLeft;
 HealthBarLeftBack .transform.localScale = hp11scale;
 
-int hp2x1;
 Vector3 hp22scale; 
 
-hp2x1  = (int)(HealthRight  = 1);
 hp22scale  = HealthBarRightBack .transform.localScale;
-hp22scale .x = hp2x1;
+hp22scale .x = HealthRight;
 HealthBarRightBack .transform.localScale = hp22scale;
 
 // Play starts unpaused, so the stop button can open a menu.
@@ -194,41 +188,29 @@ ball2 .transform.position = new Vector3(0,7,0);
 if (Input.touchCount < 4)
 ball3 .transform.position = new Vector3(0,7,0);
 
-float hp1xt;
 Vector3 hp1scale; 
 
-hp1xt  = HealthLeft;
-
 hp1scale  = HealthBarLeft .transform.localScale;
-hp1scale .x = hp1xt;
+hp1scale .x = HealthLeft;
 HealthBarLeft .transform.localScale = hp1scale;
 
-float hp2xx1;
 Vector3 hp2scale; 
 
-hp2xx1  = HealthRight;
-
 hp2scale  = HealthBarRight .transform.localScale;
-hp2scale .x = hp2xx1;
+hp2scale .x = HealthRight;
 HealthBarRight .transform.localScale = hp2scale;
 
 
-float hp1x1;
 Vector3 hp11scale; 
 
-hp1x1  = HealthLeft;
-
 hp11scale  = HealthBarLeftBack .transform.localScale;
-hp11scale .x = hp1x1;
+hp11scale .x = HealthLeft;
 HealthBarLeftBack .transform.localScale = hp11scale;
 
-float hp2xxtt;
 Vector3 hp22scale; 
 
-hp2xxtt  = HealthRight;
-
 hp22scale  = HealthBarRightBack .transform.localScale;
-hp22scale .x = hp2xxtt;
+hp22scale .x = HealthRight;
 HealthBarRightBack .transform.localScale = hp22scale;
 
 // Animators receive the counter before the overflow check, so they can briefly display 4 before it
