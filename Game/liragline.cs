@@ -44,28 +44,24 @@ public class liragline : MonoBehaviour
             // Until then, line 3 and the fades do not run.
             return;
         }
-        float height3 = this.line3.transform.localScale.y + this.lss * Time.deltaTime;
         Vector3 scale3 = this.line3.transform.localScale;
-        scale3.y = height3;
+        scale3.y = scale3.y + this.lss * Time.deltaTime;
         this.line3.transform.localScale = scale3;
         // Lines 1 and 2 lose 1 alpha per second, reaching 0 about one second after the colliders
         // turn on.
-        float alpha1 = this.line1.transform.renderer.material.color.a - 1 * Time.deltaTime;
         Color color1 = this.line1.transform.renderer.material.color;
-        color1.a = alpha1;
+        color1.a = color1.a - 1 * Time.deltaTime;
         this.line1.transform.renderer.material.color = color1;
-        float alpha2 = this.line2.transform.renderer.material.color.a - 1 * Time.deltaTime;
         Color color2 = this.line2.transform.renderer.material.color;
-        color2.a = alpha2;
+        color2.a = color2.a - 1 * Time.deltaTime;
         this.line2.transform.renderer.material.color = color2;
         // Line 3 stops at 0.8 and fades twice as fast. The object is removed only when line 1 has
         // faded out.
         if (this.line3.transform.localScale.y >= 0.8f)
         {
             this.lss = 0;
-            float alpha3 = this.line3.transform.renderer.material.color.a - 2 * Time.deltaTime;
             Color color3 = this.line3.transform.renderer.material.color;
-            color3.a = alpha3;
+            color3.a = color3.a - 2 * Time.deltaTime;
             this.line3.transform.renderer.material.color = color3;
             if (this.line1.transform.renderer.material.color.a <= 0) UnityEngine.Object.Destroy(this.gameObject);
         }
