@@ -62,6 +62,6 @@ public class liraline : MonoBehaviour
             this.coby = (GameObject)UnityEngine.Object.Instantiate(this.gline, new Vector3(0, this.posy[UnityEngine.Random.Range(1, 3)], 0), new Quaternion(0, 0, 0, 0));
             this.i++;
         }
-        if (this.i == 55) UnityEngine.Object.Destroy(this.gameObject);
+        if (this.i == this.linetime.Length) UnityEngine.Object.Destroy(this.gameObject);
     }
 }

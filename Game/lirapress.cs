@@ -36,7 +36,7 @@ public class lirapress : MonoBehaviour
             if (Input.GetTouch(i).position.y > Screen.height * 4 / 5)
             {
                 // b is the touch up top, so the ended check below reads touch i.
-                if (i >= 1) this.b = i; else this.b = 0;
+                this.b = i;
                 // Enabling the collider after the Began phase means a fresh touch does not
                 // register on its first frame.
                 if (Input.GetTouch(i).phase != TouchPhase.Began) this.ball.collider.enabled = true;
