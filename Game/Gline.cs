@@ -64,7 +64,7 @@ public class Gline : MonoBehaviour
 				// flag is cleared.
 				if (!(line1.transform.renderer.material.color.a > 0))
 				{
-					Component.Destroy(gameObject);
+					Destroy(gameObject);
 					LineSpawner.newline = 0;
 				}
 			}

@@ -52,7 +52,7 @@ public class Glinehit : MonoBehaviour
 			line3.transform.localScale = scale;
 			if (!(line1.transform.renderer.material.color.a > 0))
 			{
-				Component.Destroy(this.gline);
+				Destroy(this.gline);
 			}
 			line1.collider.enabled = false;
 			line2.collider.enabled = false;

@@ -51,7 +51,7 @@ public class LineSpawner : MonoBehaviour
 		// Game over removes the spawner, so no more lines appear.
 		if ((battlemain.gameover == 1))
 		{
-			Component.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -32,7 +32,7 @@ public class ep1talk8 : MonoBehaviour
         // move the dialogue on from those steps.
         if (Input.GetMouseButtonDown(0) && !TextActive)
         {
-            UnityEngine.Debug.Log(DialogueStep);
+            Debug.Log(DialogueStep);
             if (DialogueStep != 4 && DialogueStep != 7)
             {
                 DialogueStep++;

@@ -24,7 +24,7 @@ public class linebeheaver : MonoBehaviour
 	{
 		if ((Input.GetMouseButton(0) && (linetest.hit.collider.tag == "line")))
 		{
-			Component.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

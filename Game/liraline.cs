@@ -41,7 +41,7 @@ public class liraline : MonoBehaviour
         {
             this.timer = this.musictime;
             this.liramusictime = (int)this.musictime;
-            UnityEngine.Debug.Log(this.liramusictime);
+            Debug.Log(this.liramusictime);
             this.creatline();
         }
     }
